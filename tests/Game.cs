@@ -1,0 +1,70 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is one process-wide player, as Unity is: tests take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Plays the example's scenes as a player would, and reads what they show.</summary>
+static class Game
+{
+	/// <summary>A new run of the game opening a scene of the build list, played for one frame.</summary>
+	public static void Open(int level, RuntimePlatform platform = RuntimePlatform.WindowsEditor)
+	{
+		NewRun();
+		Application.platform = platform;
+		Load(level);
+	}
+
+	/// <summary>A new run: nothing open, no settings, and the counters a new run of the game starts at 0.</summary>
+	public static void NewRun()
+	{
+		Engine.Reset();
+		MachineGunBulletCollision.countBulletCollision = 0;
+		typeof(CannonBulletCollision).GetField("rocketLanucherCollisionCount", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
+		Scenes.Register();
+	}
+
+	/// <summary>Opens a scene as a level load does, and plays one frame.</summary>
+	public static void Load(int level)
+	{
+		Engine.Open(level);
+		Engine.Step();
+	}
+
+	public static void Seconds(float seconds) => Engine.Step((int)Math.Round(seconds / Engine.FrameTime));
+
+	public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name);
+
+	public static T Get<T>(string name) where T : Component => Find(name).GetComponent<T>();
+
+	/// <summary>The last frame's draw with this text or texture name, or null.</summary>
+	public static Draw Drawn(string text) => Engine.Draws.LastOrDefault(d => d.Text == text);
+
+	public static Draw Button(string style) => Engine.Draws.LastOrDefault(d => d.Kind == "button" && d.Style == style);
+
+	public static void Click(Draw draw) => Engine.Click(draw.Rect.x + draw.Rect.width / 2, draw.Rect.y + draw.Rect.height / 2);
+
+	public static int Logged(string text) => Engine.LogLines.Count(l => l.Contains(text));
+
+	public static int Count(string name) => Engine.Objects.Count(o => o.name == name && o.activeInHierarchy);
+
+	/// <summary>Puts the player tank at a point, facing a direction.</summary>
+	public static void Place(Vector3 position, Vector3 facing)
+	{
+		var tank = Find("Player Tank").transform;
+		tank.position = position;
+		tank.rotation = Quaternion.LookRotation(facing);
+	}
+
+	/// <summary>Turns the player tank toward a target and fires the cannon with Z.</summary>
+	public static void FireAt(string target)
+	{
+		var tank = Find("Player Tank").transform;
+		Vector3 way = Find(target).transform.position - tank.position;
+		tank.rotation = Quaternion.LookRotation(new Vector3(way.x, 0, way.z));
+		Engine.HoldKey(KeyCode.Z, 1);
+	}
+}
