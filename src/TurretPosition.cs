@@ -79,12 +79,10 @@ public class TurretPosition : MonoBehaviour {
 								if (!GameControllerScript.isPause){
 									
 								
-									// If the last scheduled shot is within one fireRate of now,
-									// the next one is pushed a full interval later; otherwise it
-									// is set just behind now so the loop fires once immediately.
-									if (Time.time - fireRate <= nextFireTime)
-										nextFireTime += fireRate;
-									else
+									// If the last scheduled shot is more than one fireRate
+									// behind now, it is set just behind now so the loop fires once
+									// immediately; otherwise the loop fires once its time passes.
+									if (Time.time - fireRate > nextFireTime)
 										nextFireTime = Time.time - Time.deltaTime;
 									
 									// Fires every shot whose time has passed, advancing by
@@ -144,9 +142,7 @@ public class TurretPosition : MonoBehaviour {
 			public void  ClickRocketButton (){
 				istexFire = false;
 				if (!GameControllerScript.isPause){
-						if (Time.time - fireRate <= nextFireTime)
-							nextFireTime += fireRate;
-						else
+						if (Time.time - fireRate > nextFireTime)
 							nextFireTime = Time.time - Time.deltaTime;
 						
 						while (nextFireTime < Time.time)

@@ -22,9 +22,7 @@ public class TurretScript : MonoBehaviour {
         if (GUI.Button(new Rect(Screen.width-180, Screen.height/2+240, 60, 60), "Rocket")){
             // Scheduling matches TurretPosition: a shot is allowed once every fireRate seconds,
             // catching up if a time slot was skipped.
-            if (Time.time - fireRate <= nextFireTime)
-                nextFireTime += fireRate;
-            else
+            if (Time.time - fireRate > nextFireTime)
                 nextFireTime = Time.time - Time.deltaTime;
 				
             while (nextFireTime < Time.time)
