@@ -102,6 +102,7 @@ public void OnGUI (){
 		
 		if (Input.GetKey(KeyCode.X))   //FOR PC
 		{
+			isMachineFire = true ;
 			FireBullet() ;
 		}
 		
