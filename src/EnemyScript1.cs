@@ -24,7 +24,7 @@ public class EnemyScript1 : MonoBehaviour
 
     public virtual void Update()
     {
-        // This reads its state from GameControllerScript1, not GameControllerScript.
+        // GameControllerScript1's statics stand for GameControllerScript's shared game state.
         if (GameControllerScript1.isPause ||  EnemyBulletCollision.isPlayerDestroyed || GameControllerScript1.gameOver)
             return;
         

@@ -4,18 +4,20 @@ using System.Collections;
 [System.Serializable]
 public class GameControllerScript1 : MonoBehaviour 
 {
-	public static int tankDestroyedCount = 0;
-	public static int machineGunDestroyedCount = 0;
-	public static int oilTankerDestroyedCount = 0;
-	public static int cannonGunDestroyedCount = 0;
+	// These statics stand for GameControllerScript's, which every shared script counts, spends and
+	// reads, so mission three keeps one game state with them.
+	public static int tankDestroyedCount { get { return GameControllerScript.tankDestroyedCount; } set { GameControllerScript.tankDestroyedCount = value; } }
+	public static int machineGunDestroyedCount { get { return GameControllerScript.machineGunDestroyedCount; } set { GameControllerScript.machineGunDestroyedCount = value; } }
+	public static int oilTankerDestroyedCount { get { return GameControllerScript.oilTankerDestroyedCount; } set { GameControllerScript.oilTankerDestroyedCount = value; } }
+	public static int cannonGunDestroyedCount { get { return GameControllerScript.cannonGunDestroyedCount; } set { GameControllerScript.cannonGunDestroyedCount = value; } }
 	
-	public static int xpPoint = 0;
-	public static int xpEarn = 0;
+	public static int xpPoint { get { return GameControllerScript.xpPoint; } set { GameControllerScript.xpPoint = value; } }
+	public static int xpEarn { get { return GameControllerScript.xpEarn; } set { GameControllerScript.xpEarn = value; } }
 	
-	public static bool isGamePaused = false;
-	public static bool isHealthFall = false;
-	public static bool isRocketLanucherDestroyed = false;
-	public static bool isgameLevelTwo = false;
+	public static bool isGamePaused { get { return GameControllerScript.isGamePaused; } set { GameControllerScript.isGamePaused = value; } }
+	public static bool isHealthFall { get { return GameControllerScript.isHealthFall; } set { GameControllerScript.isHealthFall = value; } }
+	public static bool isRocketLanucherDestroyed { get { return GameControllerScript.isRocketLanucherDestroyed; } set { GameControllerScript.isRocketLanucherDestroyed = value; } }
+	public static bool isgameLevelTwo { get { return GameControllerScript.isgameLevelTwo; } set { GameControllerScript.isgameLevelTwo = value; } }
 	int btnpauseX;
 	int btnpauseY;
 	int btnpauseWidth;
@@ -96,8 +98,8 @@ public class GameControllerScript1 : MonoBehaviour
 	public Texture popupTex;
 	Texture Resume;
 	
-	public static bool isPause = false;
-	public static bool gameOver = false;
+	public static bool isPause { get { return GameControllerScript.isPause; } set { GameControllerScript.isPause = value; } }
+	public static bool gameOver { get { return GameControllerScript.gameOver; } set { GameControllerScript.gameOver = value; } }
 
 	/// <summary>
 	/// Static fields keep their values across Application.LoadLevel, so every counter and flag is
@@ -330,8 +332,8 @@ public class GameControllerScript1 : MonoBehaviour
 	{
 	}
 	
-	public static int maxHealth = 50;
-	public static int cannonRocket = 40;
+	public static int maxHealth { get { return GameControllerScript.maxHealth; } set { GameControllerScript.maxHealth = value; } }
+	public static int cannonRocket { get { return GameControllerScript.cannonRocket; } set { GameControllerScript.cannonRocket = value; } }
 	
 	
 	/// <summary>
