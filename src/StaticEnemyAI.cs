@@ -86,8 +86,8 @@ public class StaticEnemyAI : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only the Stop is guarded by the if. The idle Play runs on every frame, whatever clip is
-	/// playing.
+	/// Only the Stop is guarded by the first if. The idle Play runs on every frame, whatever clip is
+	/// playing, and the enemy attacks while the player is within attackDist.
 	/// </summary>
 	public void Update()
     {
@@ -96,6 +96,8 @@ public class StaticEnemyAI : MonoBehaviour {
            model.transform.animation.IsPlaying("fallToFace"))
         model.animation.Stop(attackAnim.name);
         model.animation.Play(idleAnim.name);
+        if (Vector3.Distance(player.position, _me.position) < attackDist)
+            Attack();
 
     }
 
