@@ -90,11 +90,13 @@ public static class Scenes
 	{
 		Mission();
 		Controller(new GameObject("Game Controller").AddComponent<GameControllerScript>());
+		// Machine guns in a fan ahead, 30 away; tanks 45 away to the sides, so no target stands behind another.
 		string[] guns = { "MachineGun", "MachineGun2", "MachineGun3", "MachineGun4", "MachineGun5", "MachineGun6" };
 		for (int i = 0; i < guns.Length; i++)
-			MachineGun("Machine Gun " + (i + 1), guns[i], new Vector3(-25 + 10 * i, 0, 30 - (i % 2) * 4));
-		for (int i = 0; i < 4; i++)
-			EnemyTank("Enemy Tank " + (i + 1), "Enemy" + (i + 1), new Vector3(-30 + 20 * i, 0, 48), null, 0);
+			MachineGun("Machine Gun " + (i + 1), guns[i], Quaternion.Euler(0, -50 + 20 * i, 0) * new Vector3(0, 0, 30));
+		float[] tankAngles = { -80, -65, 65, 80 };
+		for (int i = 0; i < tankAngles.Length; i++)
+			EnemyTank("Enemy Tank " + (i + 1), "Enemy" + (i + 1), Quaternion.Euler(0, tankAngles[i], 0) * new Vector3(0, 0, 45), null, 0);
 	}
 
 	public static void MissionThree()

@@ -67,4 +67,21 @@ static class Game
 		tank.rotation = Quaternion.LookRotation(new Vector3(way.x, 0, way.z));
 		Engine.HoldKey(KeyCode.Z, 1);
 	}
+
+	/// <summary>Wins mission two as a player would: the cannon fired at each enemy tank, then at each machine gun.</summary>
+	public static void WinMissionTwo()
+	{
+		for (int i = 1; i <= 10; i++)
+		{
+			FireAt(i <= 4 ? "Enemy Tank " + i : "Machine Gun " + (i - 4));
+			Seconds(2);
+		}
+	}
+
+	/// <summary>The text of the label at a point given in fractions of the screen.</summary>
+	public static string LabelAt(float x, float y) =>
+		Engine.Draws.LastOrDefault(d => d.Kind == "label" && d.Rect.x == Screen.width * x && d.Rect.y == Screen.height * y)?.Text;
+
+	/// <summary>The count a result panel shows beside a row's name.</summary>
+	public static string Row(string name) => LabelAt(0.45f, Drawn(name).Rect.y / Screen.height);
 }
