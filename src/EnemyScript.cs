@@ -68,7 +68,7 @@ public class EnemyScript : MonoBehaviour
     {
         isStopTank = true;
         // Scheduled calls can overlap, but this gate keeps shots at least fireRate (2 s) apart.
-        if (Time.time > nextFire && EnemyBulletCollision.isPlayerDestroyed == false)
+        if (Time.time >= nextFire && EnemyBulletCollision.isPlayerDestroyed == false)
         {
             string soundSet = PlayerPrefs.GetString("Sound Status");
             // Sound plays when the stored setting is "False" or has never been saved.

@@ -67,7 +67,7 @@ public class EnemyScript1 : MonoBehaviour
     {
         isStopTank = true;
         // Overlapping scheduled calls still give at most one shot per fireRate seconds.
-        if (Time.time > nextFire && EnemyBulletCollision.isPlayerDestroyed == false)
+        if (Time.time >= nextFire && EnemyBulletCollision.isPlayerDestroyed == false)
         {
             string soundSet = PlayerPrefs.GetString("Sound Status");
             // The shot sound plays when "Sound Status" is "False" or was never stored.
