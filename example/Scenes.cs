@@ -57,7 +57,7 @@ public static class Scenes
 
 		// Targets that a shell scores, in reach in front of the player.
 		MachineGun("Machine Gun", "MachineGun", new Vector3(15, 0, 15));
-		Target("Cannon", "CannonNormal1", new Vector3(-10, 0, 25), 1.5f);
+		Target("Cannon", "CannonNormal1", new Vector3(-5, 0, 25), 1.5f);
 		Target("Oil Tanker", "OilTanker3", new Vector3(10, 0, 30), 2);
 		shell.rocketLanucherNormal = Target("Rocket Launcher", "RocketLanucher", new Vector3(-20, 0, 20), 2).gameObject;
 		Target("Head Office", "HeadOffice", new Vector3(25, 0, 40), 3);

@@ -9,7 +9,6 @@ public class DroneTests
 	{
 		Game.Open(1);
 		Game.Click(Game.Drawn("droneBtn"));
-		Engine.Step();
 		Assert.Null(Game.Drawn("health"));
 		Assert.Null(Game.Drawn("fuel"));
 		Assert.True(Game.Find("Drone Camera").activeInHierarchy);

@@ -45,7 +45,12 @@ static class Game
 
 	public static Draw Button(string style) => Engine.Draws.LastOrDefault(d => d.Kind == "button" && d.Style == style);
 
-	public static void Click(Draw draw) => Engine.Click(draw.Rect.x + draw.Rect.width / 2, draw.Rect.y + draw.Rect.height / 2);
+	/// <summary>Clicks the middle of a draw, and plays the next frame, whose screen shows what the click did.</summary>
+	public static void Click(Draw draw)
+	{
+		Engine.Click(draw.Rect.x + draw.Rect.width / 2, draw.Rect.y + draw.Rect.height / 2);
+		Engine.Step();
+	}
 
 	public static int Logged(string text) => Engine.LogLines.Count(l => l.Contains(text));
 
