@@ -11,7 +11,7 @@ public class MissionThreeTests
 		Game.WinMissionTwo();
 		Game.Click(Game.Button("next mission"));
 		Assert.Equal(3, Application.loadedLevel);
-		Engine.Step();
+		Assert.Equal(1, Game.Logged("ad: section"));
 		Assert.Equal(50, GameControllerScript.maxHealth);
 		Assert.Equal(40, GameControllerScript.cannonRocket);
 		Assert.NotNull(Game.Drawn("health"));
