@@ -71,7 +71,7 @@ public static class Scenes
 		for (int i = 0; i < places.Length; i++)
 		{
 			var group = new GameObject("Tank Group " + (i + 1));
-			EnemyTank("Enemy Tank " + (i + 1), "Enemy" + (i + 1), places[i], group.transform, i == places.Length - 1 ? 2 : 0);
+			EnemyTank("Enemy Tank " + (i + 1), "Enemy" + (i + 1), places[i], group.transform, i == places.Length - 1 ? typeof(EnemyScript2) : typeof(EnemyScript));
 			group.SetActive(i == 0);
 			sequencer.tankArray[i] = group;
 		}
@@ -96,7 +96,7 @@ public static class Scenes
 			MachineGun("Machine Gun " + (i + 1), guns[i], Quaternion.Euler(0, -50 + 20 * i, 0) * new Vector3(0, 0, 30));
 		float[] tankAngles = { -80, -65, 65, 80 };
 		for (int i = 0; i < tankAngles.Length; i++)
-			EnemyTank("Enemy Tank " + (i + 1), "Enemy" + (i + 1), Quaternion.Euler(0, tankAngles[i], 0) * new Vector3(0, 0, 45), null, 0);
+			EnemyTank("Enemy Tank " + (i + 1), "Enemy" + (i + 1), Quaternion.Euler(0, tankAngles[i], 0) * new Vector3(0, 0, 45), null, typeof(EnemyScript));
 	}
 
 	public static void MissionThree()
@@ -105,7 +105,7 @@ public static class Scenes
 		var controller = new GameObject("Game Controller").AddComponent<GameControllerScript1>();
 		controller.guiSkin = Skin(24, (11, "pause"), (15, "resume"), (16, "restart"), (17, "main menu"), (18, "panel"), (23, "next mission"));
 		controller.popupTex = Texture("popup");
-		EnemyTank("Enemy Tank", "Enemy1", new Vector3(0, 0, 30), null, 1);
+		EnemyTank("Enemy Tank", "Enemy1", new Vector3(0, 0, 30), null, typeof(EnemyScript1));
 	}
 
 	static void Controller(GameControllerScript controller)
@@ -198,8 +198,8 @@ public static class Scenes
 		return hit;
 	}
 
-	/// <summary>An enemy tank facing the player: kind 0 runs EnemyScript, 1 EnemyScript1, 2 EnemyScript2.</summary>
-	static void EnemyTank(string name, string tag, Vector3 position, Transform parent, int kind)
+	/// <summary>An enemy tank facing the player, run by EnemyScript, EnemyScript1 or EnemyScript2.</summary>
+	static void EnemyTank(string name, string tag, Vector3 position, Transform parent, System.Type script)
 	{
 		var tank = Place(name, position, parent);
 		tank.tag = tag;
@@ -216,33 +216,14 @@ public static class Scenes
 		hit.explosionSound = hit.audio.clip = Clip("player explosion");
 		hit.dieEffectsPrefab = Prefab("Explosion").transform;
 		hit.smallExplosion = Prefab("Small Explosion").transform;
-		if (kind == 1)
-		{
-			var enemy = tank.AddComponent<EnemyScript1>();
-			enemy.navObj = agent;
-			enemy.bullet = body;
-			enemy.enemyTurretPosition = turret;
-			enemy.bulletSound = sound;
-			tank.AddComponent<TargetEnemyTank1>().speed = 2;
-			return;
-		}
-		if (kind == 2)
-		{
-			var enemy = tank.AddComponent<EnemyScript2>();
-			enemy.navObj = agent;
-			enemy.bullet = body;
-			enemy.enemyTurretPosition = turret;
-			enemy.bulletSound = sound;
-		}
-		else
-		{
-			var enemy = tank.AddComponent<EnemyScript>();
-			enemy.navObj = agent;
-			enemy.bullet = body;
-			enemy.enemyTurretPosition = turret;
-			enemy.bulletSound = sound;
-		}
-		tank.AddComponent<TargetEnemyTank>().speed = 2;
+		// The enemy scripts share their inspector fields; EnemyScript1 turns with TargetEnemyTank1.
+		dynamic enemy = tank.AddComponent(script);
+		enemy.navObj = agent;
+		enemy.bullet = body;
+		enemy.enemyTurretPosition = turret;
+		enemy.bulletSound = sound;
+		dynamic turning = tank.AddComponent(script == typeof(EnemyScript1) ? typeof(TargetEnemyTank1) : typeof(TargetEnemyTank));
+		turning.speed = 2;
 	}
 
 	/// <summary>A machine gun with its back to the player, as it fires backwards.</summary>

@@ -18,7 +18,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 up => new Vector3(0, 1, 0);
@@ -168,8 +167,6 @@ namespace UnityEngine
 			}
 		}
 		static float Wrap(double radians) => (float)((radians * Mathf.Rad2Deg % 360 + 360) % 360);
-
-		public override string ToString() => eulerAngles.ToString();
 	}
 
 	public struct Rect
@@ -197,7 +194,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point, normal;
-		public float distance;
 		public Collider collider;
 		public Transform transform => collider == null ? null : collider.transform;
 	}

@@ -35,7 +35,6 @@ namespace UnityEngine
 		public readonly Collider collider;
 		public Collision(Collider collider) { this.collider = collider; }
 		public GameObject gameObject => collider.gameObject;
-		public Transform transform => collider.transform;
 	}
 
 	public static class Physics
@@ -68,7 +67,7 @@ namespace UnityEngine
 				if (t < 0 || t >= best) continue;
 				best = t;
 				Vector3 point = origin + d * (float)t;
-				hit = new RaycastHit { point = point, normal = (point - c.transform.position).normalized, distance = (float)t, collider = c };
+				hit = new RaycastHit { point = point, normal = (point - c.transform.position).normalized, collider = c };
 			}
 			return hit.collider != null;
 		}

@@ -12,10 +12,10 @@ public class MenuTests
 		var musicOff = Game.Find("Music Off");
 		Game.Click(Game.Drawn("music on"));
 		Assert.Equal("True", PlayerPrefs.GetString("Music On"));
-		Assert.False(musicOff.activeSelf);
+		Assert.False(musicOff.activeInHierarchy);
 		Game.Click(Game.Drawn("music off"));
 		Assert.Equal("False", PlayerPrefs.GetString("Music On"));
-		Assert.True(musicOff.activeSelf);
+		Assert.True(musicOff.activeInHierarchy);
 		Assert.NotNull(Game.Drawn("music on"));
 
 		Game.Click(Game.Drawn("sound on"));
