@@ -23,8 +23,7 @@ public class Joystick : MonoBehaviour
 	{
 		for (int i = 0; i < Input.touchCount; i++)
 		{
-			var p = Input.GetTouch(i).position;
-			var gui = new Vector2(p.x, Screen.height - p.y);
+			var gui = Engine.ToGui(Input.GetTouch(i).position);
 			if (rect.Contains(gui)) return gui;
 		}
 		return null;
