@@ -29,7 +29,7 @@ namespace UnityEngine
 		/// <summary>The active components of a type, in an array of that type.</summary>
 		public static Object[] FindObjectsOfType(Type type)
 		{
-			var found = Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).Where(type.IsInstanceOfType).ToArray();
+			var found = Engine.Active<Component>().Where(type.IsInstanceOfType).ToArray();
 			var typed = (Object[])Array.CreateInstance(type, found.Length);
 			Array.Copy(found, typed, found.Length);
 			return typed;

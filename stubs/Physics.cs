@@ -57,7 +57,7 @@ namespace UnityEngine
 			hit = default;
 			Vector3 d = direction.normalized;
 			double best = double.MaxValue;
-			foreach (var c in Colliders())
+			foreach (var c in Engine.Active<Collider>())
 			{
 				Vector3 oc = origin - c.transform.position;
 				double b = Vector3.Dot(oc, d), inside = (double)Vector3.Dot(oc, oc) - (double)c.radius * c.radius;
@@ -71,9 +71,6 @@ namespace UnityEngine
 			}
 			return hit.collider != null;
 		}
-
-		static List<Collider> Colliders() =>
-			Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider>().ToList();
 
 		internal static void Clear()
 		{
@@ -89,12 +86,12 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			float dt = Time.deltaTime;
-			foreach (var agent in Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<NavMeshAgent>().ToList())
+			foreach (var agent in Engine.Active<NavMeshAgent>())
 				agent.Move(dt);
-			var colliders = Colliders();
+			var colliders = Engine.Active<Collider>();
 			var now = new HashSet<(Collider, Collider)>();
 			var entered = new List<(double t, Collider a, Collider b)>();
-			foreach (var body in Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.rigidbody).Where(r => r != null).ToList())
+			foreach (var body in Engine.Active<Rigidbody>())
 			{
 				Vector3 from = lastPositions.TryGetValue(body, out var last) ? last : body.position;
 				body.position += body.velocity * dt;
