@@ -53,10 +53,21 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1;
 		public float minDistance = 1;
 		AudioClip playing;
 		double playingUntil;
+		float currentVolume = 1;
+
+		/// <summary>A change while a sound plays is written to the log as that sound at its new volume.</summary>
+		public float volume
+		{
+			get => currentVolume;
+			set
+			{
+				if (value != currentVolume && isPlaying) Engine.Log($"sound {playing.name} ({gameObject.name}, volume {value})");
+				currentVolume = value;
+			}
+		}
 
 		public bool isPlaying => playing != null && Engine.time < playingUntil;
 
