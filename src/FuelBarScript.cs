@@ -41,8 +41,8 @@ public class FuelBarScript : MonoBehaviour {
 		}
 		if(!GunScript.isDroneActive) {
 			// DRAW FUEL BAR
-			GUI.DrawTexture(new Rect(btnHealthX+ btnHealthX*2.05f, btnHealthY + btnHealthY*2 + btnHealthHeight, width, btnHealthHeight- btnHealthHeight*1.6f ), clockFG);
 			GUI.DrawTexture(new Rect(btnHealthX, btnHealthY + btnHealthHeight*1.22f, btnHealthWidth, btnHealthHeight), clockBG);
+			GUI.DrawTexture(new Rect(btnHealthX+ btnHealthX*2.05f, btnHealthY + btnHealthY*2 + btnHealthHeight, width, btnHealthHeight- btnHealthHeight*1.6f ), clockFG);
 		}
 	}
 }

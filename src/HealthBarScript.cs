@@ -46,8 +46,8 @@ public class HealthBarScript : MonoBehaviour
 
 		if(!GunScript.isDroneActive)
         {
-           	GUI.DrawTexture(new Rect(btnHealthX + (btnHealthX*2), btnHealthY + (btnHealthY*1.6f), fgWidth, btnHealthHeight - (btnHealthHeight*1.6f)), clockFG);
 			GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
+           	GUI.DrawTexture(new Rect(btnHealthX + (btnHealthX*2), btnHealthY + (btnHealthY*1.6f), fgWidth, btnHealthHeight - (btnHealthHeight*1.6f)), clockFG);
 		}
 	}
 }

@@ -21,6 +21,8 @@ public class DriveTests
 		Assert.True(FirstPersonControl.isFuelStart);
 		Assert.Equal(97.5f, FirstPersonControl.maxFuel, 1);
 		Assert.Equal(fullBar * 0.975f, Game.Drawn("fuel").Rect.width, 0);
+		// The fill shows over its frame.
+		Assert.True(Engine.Draws.IndexOf(Game.Drawn("fuel")) > Engine.Draws.IndexOf(Game.Drawn("fuel frame")));
 	}
 
 	[Fact]

@@ -54,6 +54,7 @@ public class EnemyTests
 		Assert.Equal(46, GameControllerScript.maxHealth);
 		Assert.Equal(1, Game.Count("Small Explosion(Clone)"));
 		Assert.Equal(fullBar * 0.46f, Game.Drawn("health").Rect.width, 1);
+		Assert.True(Engine.Draws.IndexOf(Game.Drawn("health")) > Engine.Draws.IndexOf(Game.Drawn("health frame")));
 
 		GameControllerScript.maxHealth = 4;
 		Game.Seconds(2);
