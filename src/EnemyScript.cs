@@ -42,7 +42,7 @@ public class EnemyScript : MonoBehaviour
                 {
                     navObj.Stop();
                     // The first FireBullet call sets isStopTank, so firing is scheduled only until
-                    // then. Leaving the band clears it again.
+                    // then. Leaving the band clears it again and cancels the firing.
                     if (!(isStopTank))
                     {
                         print("before invoke");
@@ -54,6 +54,7 @@ public class EnemyScript : MonoBehaviour
                 {
                     navObj.Resume();
                     isStopTank = false;
+                    CancelInvoke("FireBullet");
                 }
             }
         }
@@ -77,9 +78,9 @@ public class EnemyScript : MonoBehaviour
             Rigidbody clone;
             clone = (Rigidbody)Instantiate(bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
             clone.transform.LookAt(navTarget.transform);
-            // The force follows the enemy tank's forward axis, not the direction LookAt gave the
-            // shell. The shell is removed after half a second.
-            clone.rigidbody.AddForce(transform.forward * 25000);
+            // The force follows the direction LookAt gave the shell. The shell is removed after
+            // half a second.
+            clone.rigidbody.AddForce(clone.transform.forward * 25000);
             Destroy(clone.gameObject, 0.5f);
             nextFire = Time.time + fireRate;
         }

@@ -41,7 +41,7 @@ public class EnemyScript1 : MonoBehaviour
                 {
                     navObj.Stop();
                     // Scheduling happens only until FireBullet first sets isStopTank. Moving out
-                    // of range resets it.
+                    // of range resets it and cancels the firing.
                     if (!(isStopTank))
                     {
                         print("before invoke");
@@ -53,6 +53,7 @@ public class EnemyScript1 : MonoBehaviour
                 {
                     navObj.Resume();
                     isStopTank = false;
+                    CancelInvoke("FireBullet");
                 }
             }
         }
@@ -76,8 +77,8 @@ public class EnemyScript1 : MonoBehaviour
             Rigidbody clone;
             clone = (Rigidbody)Instantiate(bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
             clone.transform.LookAt(navTarget.transform);
-           	// The push uses the tank's forward axis rather than the shell's facing.
-           	clone.rigidbody.AddForce(transform.forward  * 25000);
+           	// The push follows the shell's facing, toward the player.
+           	clone.rigidbody.AddForce(clone.transform.forward  * 25000);
             Destroy(clone.gameObject, 0.5f);
             nextFire = Time.time + fireRate;
         }

@@ -73,8 +73,8 @@ public class EnemyScript2 : MonoBehaviour
             Rigidbody clone;
             clone = (Rigidbody)Instantiate(bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
             clone.transform.LookAt(navTarget.transform);
-            // The force uses the tank's forward axis, not the shell's LookAt direction.
-            clone.rigidbody.AddForce(transform.forward * 25000);
+            // The force uses the shell's LookAt direction.
+            clone.rigidbody.AddForce(clone.transform.forward * 25000);
             Destroy(clone.gameObject, 0.5f);
             nextFire = Time.time + fireRate;
         }

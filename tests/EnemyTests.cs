@@ -43,14 +43,31 @@ public class EnemyTests
 		}
 	}
 
+	[Theory]
+	[InlineData(1, "Enemy Tank 1")]
+	[InlineData(3, "Enemy Tank")]
+	public void AnEnemyTankStopsFiringWhenThePlayerLeavesItsStopBand(int level, string name)
+	{
+		Game.Open(level);
+		var tank = Game.Find(name).transform;
+		Game.Place(tank.position + tank.forward * 10, tank.forward);
+		Game.Seconds(1);
+		Assert.Equal(1, Game.Logged("sound tank shot"));
+		// Far out of the band: the tank chases without firing.
+		Game.Place(tank.position + tank.forward * 60, tank.forward);
+		Game.Seconds(4);
+		Assert.Equal(1, Game.Logged("sound tank shot"));
+	}
+
 	[Fact]
 	public void EachEnemyShellCostsFourHealthWhichTheBarShowsAndTheLastDestroysThePlayer()
 	{
 		Game.Open(1);
 		float fullBar = Game.Drawn("health").Rect.width;
-		// In tank 1's range and out of the machine gun's: its second shell, once it has turned, hits.
+		// In tank 1's range and out of the machine gun's: its first shell, aimed at the player before
+		// the tank has turned, hits.
 		Game.Place(new Vector3(-15, 0, 20), Vector3.forward);
-		Game.Seconds(2.5f);
+		Game.Seconds(0.5f);
 		Assert.Equal(46, GameControllerScript.maxHealth);
 		Assert.Equal(1, Game.Count("Small Explosion(Clone)"));
 		Assert.Equal(fullBar * 0.46f, Game.Drawn("health").Rect.width, 1);
