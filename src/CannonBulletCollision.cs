@@ -151,10 +151,8 @@ public class CannonBulletCollision : MonoBehaviour {
 		{
 			PlayExplosionSound();
 
-			// The effect position comes from the first object found with the MachineGun2 tag, not
-			// from the Camp object that was hit. If nothing carries that tag, the lookup returns
-			// null and reading its transform throws.
-			Vector3 oilTankerPosition = GameObject.FindGameObjectWithTag("MachineGun2").transform.position;
+			// The effect goes where the Camp that was hit stands.
+			Vector3 oilTankerPosition = other.gameObject.transform.position;
 			
 			//Destroys Camp
 			Destroy(other.gameObject);
@@ -174,9 +172,7 @@ public class CannonBulletCollision : MonoBehaviour {
 		{
 			PlayExplosionSound();
 			Transform instance = (Transform)Instantiate(smallExplosion, transform.position, transform.rotation);
-			// No delay is given, so this explosion instance is removed at the end of the current
-			// frame.
-			Destroy(instance.gameObject);
+			Destroy(instance.gameObject, timeOut);
 			Destroy(gameObject);
 
 		}
@@ -254,11 +250,10 @@ public class CannonBulletCollision : MonoBehaviour {
 			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
 
-			// The wreck and its fire are spawned at a fixed world point, whatever the target's
-			// position.
-			Instantiate(oilTankerDestroyed, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(-90,90,0));
+			// The cannon wreck and its fire take the cannon's place.
+			Instantiate(cannonlDestroy, oilTankerPosition, Quaternion.Euler(0,0,0));
 
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 
 			Destroy(gameObject);
@@ -274,10 +269,11 @@ public class CannonBulletCollision : MonoBehaviour {
 			// its value across scene loads. The launcher only breaks on the third hit overall.
 			// Each hit adds 10 XP, so breaking it awards 30 XP in total.
 			rocketLanucherCollisionCount++;
-			// This uses ==, so hits after the third fall through to the small-explosion branch.
-			// The counter is never reset in the code shown here.
+			// The counter starts again once the launcher breaks, so a replayed level needs three
+			// hits too.
 			if(rocketLanucherCollisionCount == 3)
 			{
+				rocketLanucherCollisionCount = 0;
 				GameControllerScript.isRocketLanucherDestroyed = true;
 				PlayExplosionSound();
 				
@@ -335,15 +331,15 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(oilTankerDestroyed, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(-90,90,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
 
-			// The shell stays alive for 60 seconds here before it is removed. The fire effect's
-			// 7-second removal timer (largeExpTimeOut) only starts after that wait. The
-			// IgnoreCollision call above keeps this shell from scoring the destroyed target again
-			// while it waits.
+			// The shell stays alive for 60 seconds here before it is removed. The fire effect is
+			// removed largeExpTimeOut seconds after that wait; it is scheduled now, as another hit
+			// may destroy the shell and end this wait. The IgnoreCollision call above keeps this
+			// shell from scoring the destroyed target again while it waits.
+			Destroy(largeExpInstance.gameObject, 60 + largeExpTimeOut);
 			yield return new WaitForSeconds(60);
-			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
 			
@@ -366,8 +362,8 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(oilTankerDestroyed, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(-90,90,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
@@ -391,8 +387,8 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(oilTankerDestroyed, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(-90,90,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
@@ -416,8 +412,8 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(oilTankerDestroyed, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(-90,90,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
@@ -441,8 +437,8 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(oilTankerDestroyed, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(-90,90,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
@@ -466,8 +462,8 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(oilTankerDestroyed, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(-90,90,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
@@ -516,8 +512,8 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(oilTankerDestroyed, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(-90,90,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 
 			Destroy(gameObject);
