@@ -80,9 +80,9 @@ public class Drone : MonoBehaviour {
 			isDrop = false;
 			isHiting=false;
 			GunScript.isDroneActive=false;
-			// Uses hit from the last raycast, so a tap that missed every collider still reads the
-			// previous hit or none.
-			if(hit.collider.gameObject.tag=="MachineGun" || hit.collider.gameObject.tag=="MachineGun2"||hit.collider.gameObject.tag=="MachineGun3" || hit.collider.gameObject.tag=="MachineGun4"||hit.collider.gameObject.tag=="MachineGun5" || hit.collider.gameObject.tag=="MachineGun6"||hit.collider.gameObject.tag=="MachineGun7" || hit.collider.gameObject.tag=="MachineGun8")
+			// A tap that missed every collider leaves hit without a collider and takes the miss
+			// branch below.
+			if(hit.collider != null && (hit.collider.gameObject.tag=="MachineGun" || hit.collider.gameObject.tag=="MachineGun2"||hit.collider.gameObject.tag=="MachineGun3" || hit.collider.gameObject.tag=="MachineGun4"||hit.collider.gameObject.tag=="MachineGun5" || hit.collider.gameObject.tag=="MachineGun6"||hit.collider.gameObject.tag=="MachineGun7" || hit.collider.gameObject.tag=="MachineGun8"))
 			{
 				isTime=true;
 				GameObject Obj=(GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);
@@ -91,15 +91,15 @@ public class Drone : MonoBehaviour {
 				// as tanks.
 				GameControllerScript.machineGunDestroyedCount++;
 			}
-			else if(hit.collider.gameObject.tag=="Enemy1" || hit.collider.gameObject.tag=="Enemy2"||hit.collider.gameObject.tag=="Enemy3" || hit.collider.gameObject.tag=="Enemy4"||hit.collider.gameObject.tag=="Enemy5" || hit.collider.gameObject.tag=="Enemy6"||hit.collider.gameObject.tag=="Enemy7" || hit.collider.gameObject.tag=="Enemy8"||hit.collider.gameObject.tag=="Enemy9" || hit.collider.gameObject.tag=="Enemy10"||hit.collider.gameObject.tag=="Enemy11" || hit.collider.gameObject.tag=="Enemy12")
+			else if(hit.collider != null && (hit.collider.gameObject.tag=="Enemy1" || hit.collider.gameObject.tag=="Enemy2"||hit.collider.gameObject.tag=="Enemy3" || hit.collider.gameObject.tag=="Enemy4"||hit.collider.gameObject.tag=="Enemy5" || hit.collider.gameObject.tag=="Enemy6"||hit.collider.gameObject.tag=="Enemy7" || hit.collider.gameObject.tag=="Enemy8"||hit.collider.gameObject.tag=="Enemy9" || hit.collider.gameObject.tag=="Enemy10"||hit.collider.gameObject.tag=="Enemy11" || hit.collider.gameObject.tag=="Enemy12"))
 			{
 				isTime=true;
 				GameObject Obj=(GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);
 				hit.transform.gameObject.SetActive(false);
 				GameControllerScript.tankDestroyedCount++;
 			}
-			else if(hit.collider.gameObject.tag=="CannonNormal1" || hit.collider.gameObject.tag=="CannonNormal2"||hit.collider.gameObject.tag=="CannonNormal3" || hit.collider.gameObject.tag=="CannonNormal4"||
-			        hit.collider.gameObject.tag=="RocketLancher" || hit.collider.gameObject.tag=="OilTanker1"||hit.collider.gameObject.tag=="OilTanker2" || hit.collider.gameObject.tag=="OilTanker3"||hit.collider.gameObject.tag=="OilTanker4" || hit.collider.gameObject.tag=="OilTanker5"||hit.collider.gameObject.tag=="OilTanker6" || hit.collider.gameObject.tag=="OilTanker7"||hit.collider.gameObject.tag=="OilTanker8" || hit.collider.gameObject.tag=="OilTanker9"||hit.collider.gameObject.tag=="OilTanker10"||hit.collider.gameObject.tag=="OilTanker11" || hit.collider.gameObject.tag=="OilTanker12"){
+			else if(hit.collider != null && (hit.collider.gameObject.tag=="CannonNormal1" || hit.collider.gameObject.tag=="CannonNormal2"||hit.collider.gameObject.tag=="CannonNormal3" || hit.collider.gameObject.tag=="CannonNormal4"||
+			        hit.collider.gameObject.tag=="RocketLancher" || hit.collider.gameObject.tag=="OilTanker1"||hit.collider.gameObject.tag=="OilTanker2" || hit.collider.gameObject.tag=="OilTanker3"||hit.collider.gameObject.tag=="OilTanker4" || hit.collider.gameObject.tag=="OilTanker5"||hit.collider.gameObject.tag=="OilTanker6" || hit.collider.gameObject.tag=="OilTanker7"||hit.collider.gameObject.tag=="OilTanker8" || hit.collider.gameObject.tag=="OilTanker9"||hit.collider.gameObject.tag=="OilTanker10"||hit.collider.gameObject.tag=="OilTanker11" || hit.collider.gameObject.tag=="OilTanker12")){
 				// Cannons, the rocket launcher and oil tankers are hidden but update no counter.
 				isTime=true;
 				GameObject Obj=(GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);

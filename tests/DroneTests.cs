@@ -24,4 +24,18 @@ public class DroneTests
 		Assert.NotNull(Game.Drawn("health"));
 		Assert.Null(Game.Drawn("droneBtn"));
 	}
+
+	[Fact]
+	public void AClickOnASpotWithNoColliderExplodesThereAndTheNormalCameraReturns()
+	{
+		Game.Open(1);
+		Game.Find("Ground").SetActive(false);
+		Game.Click(Game.Drawn("droneBtn"));
+		Engine.Click(100, 100);
+		Assert.Equal(1, Game.Count("Drone Explosion(Clone)"));
+		Assert.Equal(0, GameControllerScript.machineGunDestroyedCount + GameControllerScript.tankDestroyedCount);
+		Game.Seconds(3);
+		Assert.True(Game.Find("Main Camera").activeInHierarchy);
+		Assert.Equal(0, Game.Count("Drone Explosion(Clone)"));
+	}
 }
