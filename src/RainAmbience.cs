@@ -9,8 +9,9 @@ public class RainAmbience : MonoBehaviour
     }
     public void Update()
     {
-        // This needs an AudioSource on the same GameObject and calls Play on it every frame.
-        audio.Play();
+        // This needs an AudioSource on the same GameObject, and starts it again once it ends.
+        if (!audio.isPlaying)
+            audio.Play();
         
     }
 }

@@ -74,7 +74,8 @@ namespace UnityEngine
 		public void Play()
 		{
 			if (clip == null) return;
-			if (!isPlaying || playing != clip) Engine.Log($"sound {clip.name} ({gameObject.name}, volume {volume})");
+			// A clip that is playing starts again from its beginning.
+			Engine.Log($"sound {clip.name} ({gameObject.name}, volume {volume})");
 			playing = clip;
 			playingUntil = Engine.time + clip.length;
 		}
