@@ -310,7 +310,7 @@ public class GameControllerScript : MonoBehaviour
 			}
 				
 		}
-		else if(	machineGunDestroyedCount==7 && tankDestroyedCount==20 && Application.loadedLevel==3)
+		else if(	machineGunDestroyedCount==7 && tankDestroyedCount==20 && Application.loadedLevel==4)
 		{
 			gameOver =true;
 			print ("Level Complete");

@@ -64,7 +64,7 @@ public class ControllerTests
 	{
 		Game.Open(2);
 		GameControllerScript.xpPoint = 7;
-		foreach (var (level, guns, tanks, won) in new[] { (2, 6, 5, false), (2, 5, 4, false), (2, 6, 4, true), (3, 6, 4, false), (3, 7, 20, true), (3, 7, 19, false), (3, 2, 9, true), (3, 2, 8, false) })
+		foreach (var (level, guns, tanks, won) in new[] { (2, 6, 5, false), (2, 5, 4, false), (2, 6, 4, true), (3, 6, 4, false), (3, 7, 20, false), (4, 7, 20, true), (4, 7, 19, false), (3, 2, 9, true), (3, 2, 8, false) })
 		{
 			Application.loadedLevel = level;
 			GameControllerScript.machineGunDestroyedCount = guns;
