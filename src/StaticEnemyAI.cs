@@ -86,18 +86,22 @@ public class StaticEnemyAI : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Only the Stop is guarded by the first if. The idle Play runs on every frame, whatever clip is
-	/// playing, and the enemy attacks while the player is within attackDist.
+	/// A hit clip stops the attack and goes back to idle. The enemy attacks while the player is
+	/// within attackDist, and idles otherwise.
 	/// </summary>
 	public void Update()
     {
 
         if(model.transform.animation.IsPlaying("hit1") || model.transform.animation.IsPlaying("fallBack") ||
            model.transform.animation.IsPlaying("fallToFace"))
+        {
         model.animation.Stop(attackAnim.name);
         model.animation.Play(idleAnim.name);
+        }
         if (Vector3.Distance(player.position, _me.position) < attackDist)
             Attack();
+        else
+            model.animation.Play(idleAnim.name);
 
     }
 
@@ -118,9 +122,9 @@ public class StaticEnemyAI : MonoBehaviour {
 
 		model.animation.Play(attackAnim.name);
 
-        // Each call schedules another Spark, and every Spark reschedules itself, so repeated calls
-        // stack the flame loops.
-        Invoke("Spark", 0.5f);
+        // Every Spark reschedules itself, so one is scheduled only while none is pending.
+        if (!IsInvoking("Spark"))
+            Invoke("Spark", 0.5f);
 
         gameObject.rigidbody.useGravity = true;
         model.animation[attackAnim.name].layer= 1;
@@ -146,11 +150,12 @@ public class StaticEnemyAI : MonoBehaviour {
             if (Physics.Raycast(transform.position + new Vector3(0, 0.5f, 0), vectorA, out hitPointForEnemy))
             {
                 print(hitPointForEnemy.collider.tag);
-                // Only the next line depends on the tag. The hit-player flag is set for any
-                // collider the ray hits.
+                // The blood and hit-player flags are set only when the ray hits the player.
                 if (hitPointForEnemy.collider.tag == "Player" || hitPointForEnemy.collider.tag =="MainCamera")
+                {
                     isDrawBloodTexture = true;
-                isZombieHitPlayer = true;
+                    isZombieHitPlayer = true;
+                }
                 Vector3 a = hitPointForEnemy.point - transform.position;
                 Vector3 reflectVector = Vector3.Reflect(a, hitPointForEnemy.normal);
                 Debug.DrawLine(transform.position, hitPointForEnemy.point, Color.red);

@@ -121,6 +121,7 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			Engine.invokes.Add(new Engine.Timer(this, methodName, Engine.time + time, repeatRate));
 		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
+		public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => i.owner == this && i.method == methodName);
 
 		/// <summary>Runs the routine up to its first yield now, and the rest as its waits end.</summary>
 		public void StartCoroutine(IEnumerator routine) => Engine.Resume(new Engine.Routine(this, routine));
