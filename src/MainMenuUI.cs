@@ -184,7 +184,7 @@ public class MainMenuUI : MonoBehaviour
 					val.volume = 0.5f;
 				}
 			}
-			this.musicOff.SetActive(true);
+			this.musicOff.SetActive(false);
 		}
 		if (PlayerPrefs.GetString("Music On") == "False")
 		{
@@ -197,7 +197,7 @@ public class MainMenuUI : MonoBehaviour
 					val2.volume = 0f;
 				}
 			}
-			this.musicOff.SetActive(false);
+			this.musicOff.SetActive(true);
 		}
 		this.LoadMyResources();
 		// Dialog is half the screen, centred across and resting on the bottom edge. At 1280×720:
@@ -302,7 +302,7 @@ public class MainMenuUI : MonoBehaviour
 					Application.LoadLevel(1);
 				}
 				GUI.DrawTexture(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.8f, (float)Screen.width * 0.2f, (float)Screen.height * 0.2f), this.helpBtn);
-				if (GUI.Button(new Rect((float)this.mainButtonX, (float)this.mainButtonY + (float)this.mainButtonHeight * 0.7f, (float)this.mainButtonWidth, (float)this.mainButtonHeight), string.Empty, this.mySkin.customStyles[0]))
+				if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.8f, (float)Screen.width * 0.2f, (float)Screen.height * 0.2f), string.Empty, this.mySkin.customStyles[0]))
 				{
 					this.isMainMenuHelp = true;
 					this.isMissionSelection = false;
