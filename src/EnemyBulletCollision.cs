@@ -45,9 +45,9 @@ public class EnemyBulletCollision : MonoBehaviour {
                 Object.Destroy(other.gameObject);
                 var soundStatus = PlayerPrefs.GetString("Sound Status");
                 // A missing "Sound Status" key reads as an empty string, so the sound plays by
-                // default.
+                // default. It plays at the bullet's position, as the bullet is destroyed below.
                 if (soundStatus == "False" || soundStatus == string.Empty) {
-                    audio.Play();
+                    AudioSource.PlayClipAtPoint(audio.clip, base.transform.position);
                 }
                 var transform = (Transform)Object.Instantiate(dieEffectsPrefab, base.transform.position, base.transform.rotation);
                 Object.Destroy(transform.gameObject, 1f);
