@@ -95,8 +95,8 @@ public class StaticEnemyAI : MonoBehaviour {
         if(model.transform.animation.IsPlaying("hit1") || model.transform.animation.IsPlaying("fallBack") ||
            model.transform.animation.IsPlaying("fallToFace"))
         {
-        model.animation.Stop(attackAnim.name);
-        model.animation.Play(idleAnim.name);
+            model.animation.Stop(attackAnim.name);
+            model.animation.Play(idleAnim.name);
         }
         if (Vector3.Distance(player.position, _me.position) < attackDist)
             Attack();
