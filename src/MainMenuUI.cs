@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -260,7 +259,7 @@ public class MainMenuUI : MonoBehaviour
 				// shows the state and the button takes the tap.
 				if (GUI.Button(new Rect((float)Screen.width - (float)Screen.width * 0.35f, (float)Screen.height * 0.4f, (float)Screen.height * 0.4f, (float)Screen.height * 0.2f), string.Empty, this.mySkin.customStyles[0]))
 				{
-					MonoBehaviour.print(RuntimeServices.op_Addition("musicStatus", text));
+					MonoBehaviour.print("musicStatus" + text);
 					// Only the stored setting changes here; this class applies volumes in Start
 					// alone.
 					if (text == "True")
@@ -372,7 +371,7 @@ public class MainMenuUI : MonoBehaviour
 		// mission1 to mission5.
 		for (int i = 0; i < 5; i++)
 		{
-			this.MissionsThumbs[i] = (Texture)Resources.Load(RuntimeServices.op_Addition("mission", (i + 1).ToString()), typeof(Texture));
+			this.MissionsThumbs[i] = (Texture)Resources.Load("mission" + (i + 1), typeof(Texture));
 		}
 	}
 
