@@ -136,12 +136,12 @@ public class MainMenuUI : MonoBehaviour
 	{
 		// Screen size is read once, when the component is built; the quit dialog is laid out from
 		// these values, not the current size.
-		this.SW = (float)Screen.width;
-		this.SH = (float)Screen.height;
+		this.SW = Screen.width;
+		this.SH = Screen.height;
 		this.isAdHZAp = true;
 		// A square of side 0.256 × height in the bottom-left corner; at 720 high that is 184.32
 		// wide, starting at y = 535.68.
-		this.rectTryMe = new Rect((float)0, (float)Screen.height - (float)Screen.height * 0.256f, (float)Screen.height * 0.256f, (float)Screen.height * 0.256f);
+		this.rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
 		this.istexTryMe = true;
 	}
 
@@ -205,22 +205,22 @@ public class MainMenuUI : MonoBehaviour
 		this.mainDialogheight = Screen.height / 2;
 		this.mainDialogX = Screen.width / 2 - this.mainDialogWidth / 2;
 		this.mainDialogY = Screen.height - this.mainDialogheight;
-		this.mainButtonWidth = (int)((float)this.mainDialogWidth / 2.5f);
+		this.mainButtonWidth = (int)(this.mainDialogWidth / 2.5f);
 		this.mainButtonHeight = this.mainButtonWidth / 2;
-		this.mainButtonX = (int)((float)this.mainDialogX + (float)(this.mainDialogWidth / 2) - (float)this.mainButtonWidth / 1.7f);
+		this.mainButtonX = (int)(this.mainDialogX + this.mainDialogWidth / 2 - this.mainButtonWidth / 1.7f);
 		this.mainButtonY = this.mainDialogY + this.mainButtonHeight / 2;
 		// At 1280×720 the help image is 984×553 at (61, 52); dividing by 1.7 and 1.8 instead of 2
 		// shifts it up and left of centre.
-		this.helpImageWidth = (int)((float)Screen.width / 1.3f);
-		this.helpImageHeight = (int)((float)Screen.height / 1.3f);
-		this.helpImageX = (int)((float)(Screen.width / 2) - (float)this.helpImageWidth / 1.7f);
-		this.helpImageY = (int)((float)(Screen.height / 2) - (float)this.helpImageHeight / 1.8f);
+		this.helpImageWidth = (int)(Screen.width / 1.3f);
+		this.helpImageHeight = (int)(Screen.height / 1.3f);
+		this.helpImageX = (int)(Screen.width / 2 - this.helpImageWidth / 1.7f);
+		this.helpImageY = (int)(Screen.height / 2 - this.helpImageHeight / 1.8f);
 		this.startButtonWidth = this.helpImageWidth / 4;
 		this.startButtonHeight = this.helpImageHeight / 7;
 		this.startButtonX = this.helpImageX + this.helpImageWidth / 2 - this.startButtonWidth / 2;
-		this.startButtonY = (int)((float)this.helpImageY + (float)this.helpImageHeight - (float)this.startButtonHeight * 1.2f);
-		this.arrowButtonWidth = (int)((float)this.startButtonWidth / 1.6f);
-		this.arrowButtonHeight = (int)((float)this.helpImageHeight / 1.5f);
+		this.startButtonY = (int)(this.helpImageY + this.helpImageHeight - this.startButtonHeight * 1.2f);
+		this.arrowButtonWidth = (int)(this.startButtonWidth / 1.6f);
+		this.arrowButtonHeight = (int)(this.helpImageHeight / 1.5f);
 		this.arrowButtonX = 0;
 		this.arrowButtonY = this.helpImageY + this.helpImageHeight / 2 - this.arrowButtonHeight / 2;
 	}
@@ -239,25 +239,25 @@ public class MainMenuUI : MonoBehaviour
 		GUI.skin = this.mySkin;
 		// OnGUI runs for several events per frame, so everything here is redrawn each call and
 		// state is read fresh from PlayerPrefs.
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), (Texture)this.mainMenuBG);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.mainMenuBG);
 		if (!this.isQuit)
 		{
 			if (this.isMainMenu)
 			{
-				Rect position = new Rect((float)this.mainDialogX, (float)this.mainDialogY, (float)this.mainDialogWidth, (float)this.mainDialogheight);
-				GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), (Texture)this.mainMenuBG);
+				Rect position = new Rect(this.mainDialogX, this.mainDialogY, this.mainDialogWidth, this.mainDialogheight);
+				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.mainMenuBG);
 				string text = PlayerPrefs.GetString("Music On");
 				if (text == "True")
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width - (float)Screen.width * 0.35f, (float)Screen.height * 0.4f, (float)Screen.height * 0.4f, (float)Screen.height * 0.2f), this.musicOffText);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.35f, Screen.height * 0.4f, Screen.height * 0.4f, Screen.height * 0.2f), this.musicOffText);
 				}
 				else
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width - (float)Screen.width * 0.35f, (float)Screen.height * 0.4f, (float)Screen.height * 0.4f, (float)Screen.height * 0.2f), this.musicOnText);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.35f, Screen.height * 0.4f, Screen.height * 0.4f, Screen.height * 0.2f), this.musicOnText);
 				}
 				// An empty-label button in the same rect as the texture above, so the texture
 				// shows the state and the button takes the tap.
-				if (GUI.Button(new Rect((float)Screen.width - (float)Screen.width * 0.35f, (float)Screen.height * 0.4f, (float)Screen.height * 0.4f, (float)Screen.height * 0.2f), string.Empty, this.mySkin.customStyles[0]))
+				if (GUI.Button(new Rect(Screen.width - Screen.width * 0.35f, Screen.height * 0.4f, Screen.height * 0.4f, Screen.height * 0.2f), string.Empty, this.mySkin.customStyles[0]))
 				{
 					MonoBehaviour.print("musicStatus" + text);
 					// Only the stored setting changes here; this class applies volumes in Start
@@ -276,13 +276,13 @@ public class MainMenuUI : MonoBehaviour
 				string text2 = PlayerPrefs.GetString("Sound Status");
 				if (text2 == "True")
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width - (float)Screen.width * 0.35f, (float)Screen.height * 0.6f, (float)Screen.height * 0.4f, (float)Screen.height * 0.2f), this.soundFxOffText);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.35f, Screen.height * 0.6f, Screen.height * 0.4f, Screen.height * 0.2f), this.soundFxOffText);
 				}
 				else
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width - (float)Screen.width * 0.35f, (float)Screen.height * 0.6f, (float)Screen.height * 0.4f, (float)Screen.height * 0.2f), this.soundFxOnText);
+					GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.35f, Screen.height * 0.6f, Screen.height * 0.4f, Screen.height * 0.2f), this.soundFxOnText);
 				}
-				if (GUI.Button(new Rect((float)Screen.width - (float)Screen.width * 0.35f, (float)Screen.height * 0.6f, (float)Screen.height * 0.4f, (float)Screen.height * 0.2f), string.Empty, this.mySkin.customStyles[0]))
+				if (GUI.Button(new Rect(Screen.width - Screen.width * 0.35f, Screen.height * 0.6f, Screen.height * 0.4f, Screen.height * 0.2f), string.Empty, this.mySkin.customStyles[0]))
 				{
 					if (text2 == "True")
 					{
@@ -295,13 +295,13 @@ public class MainMenuUI : MonoBehaviour
 					// Set on every tap, whichever way the setting flips.
 					MainMenuUI.isSoundOff = true;
 				}
-				GUI.DrawTexture(new Rect((float)this.mainButtonX, (float)this.mainButtonY - (float)this.mainButtonHeight * 0.2f, (float)this.mainButtonWidth, (float)this.mainButtonHeight), this.missionBtn);
-				if (GUI.Button(new Rect((float)this.mainButtonX, (float)this.mainButtonY - (float)this.mainButtonHeight * 0.2f, (float)this.mainButtonWidth, (float)this.mainButtonHeight), string.Empty, this.mySkin.customStyles[0]))
+				GUI.DrawTexture(new Rect(this.mainButtonX, this.mainButtonY - this.mainButtonHeight * 0.2f, this.mainButtonWidth, this.mainButtonHeight), this.missionBtn);
+				if (GUI.Button(new Rect(this.mainButtonX, this.mainButtonY - this.mainButtonHeight * 0.2f, this.mainButtonWidth, this.mainButtonHeight), string.Empty, this.mySkin.customStyles[0]))
 				{
 					Application.LoadLevel(1);
 				}
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.8f, (float)Screen.width * 0.2f, (float)Screen.height * 0.2f), this.helpBtn);
-				if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.8f, (float)Screen.width * 0.2f, (float)Screen.height * 0.2f), string.Empty, this.mySkin.customStyles[0]))
+				GUI.DrawTexture(new Rect(Screen.width * 0.4f, Screen.height * 0.8f, Screen.width * 0.2f, Screen.height * 0.2f), this.helpBtn);
+				if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.8f, Screen.width * 0.2f, Screen.height * 0.2f), string.Empty, this.mySkin.customStyles[0]))
 				{
 					this.isMainMenuHelp = true;
 					this.isMissionSelection = false;
@@ -311,8 +311,8 @@ public class MainMenuUI : MonoBehaviour
 			if (this.isMainMenuHelp)
 			{
 				MonoBehaviour.print("Help ---");
-				GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), (Texture)this.mainMenuBG);
-				GUI.DrawTexture(new Rect((float)0, (float)0, (float)this.helpImageWidth * 1.3f, (float)this.helpImageHeight * 1.3f), this.helpText);
+				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.mainMenuBG);
+				GUI.DrawTexture(new Rect(0, 0, this.helpImageWidth * 1.3f, this.helpImageHeight * 1.3f), this.helpText);
 				// Any key or touch returns to the main menu.
 				if (UnityEngine.Input.anyKeyDown)
 				{
@@ -322,25 +322,25 @@ public class MainMenuUI : MonoBehaviour
 			}
 			if (this.isMissionSelection)
 			{
-				GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), (Texture)this.mainMenuBG);
-				GUI.DrawTexture(new Rect((float)0, (float)0, (float)this.startButtonWidth / 1.4f, (float)this.startButtonHeight / 1.3f), this.backText);
+				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.mainMenuBG);
+				GUI.DrawTexture(new Rect(0, 0, this.startButtonWidth / 1.4f, this.startButtonHeight / 1.3f), this.backText);
 				// Contents of the group are shifted right by one fifteenth of the screen width.
-				GUI.BeginGroup(new Rect((float)(Screen.width / 15), (float)0, (float)Screen.width, (float)Screen.height));
-				GUI.DrawTexture(new Rect((float)this.helpImageX, (float)this.helpImageY, (float)this.helpImageWidth, (float)this.helpImageHeight), this.instructionBG);
+				GUI.BeginGroup(new Rect(Screen.width / 15, 0, Screen.width, Screen.height));
+				GUI.DrawTexture(new Rect(this.helpImageX, this.helpImageY, this.helpImageWidth, this.helpImageHeight), this.instructionBG);
 				// i indexes leve1s directly and has no bounds check here.
-				GUI.DrawTexture(new Rect((float)this.helpImageX, (float)this.helpImageY, (float)this.helpImageWidth, (float)this.helpImageHeight), this.leve1s[this.i]);
+				GUI.DrawTexture(new Rect(this.helpImageX, this.helpImageY, this.helpImageWidth, this.helpImageHeight), this.leve1s[this.i]);
 				int @int = PlayerPrefs.GetInt("LevelSel");
 				// GetInt gives 0 for an unset key, so the lock shows until LevelSel is stored as
 				// 2.
 				if (this.i == 1 && @int != 2)
 				{
-					GUI.DrawTexture(new Rect((float)(this.startButtonX + this.startButtonHeight / 2), (float)this.arrowButtonY + (float)this.startButtonHeight / 0.7f, (float)(this.startButtonWidth / 2), (float)this.startButtonHeight * 1.4f), this.lockText);
+					GUI.DrawTexture(new Rect(this.startButtonX + this.startButtonHeight / 2, this.arrowButtonY + this.startButtonHeight / 0.7f, this.startButtonWidth / 2, this.startButtonHeight * 1.4f), this.lockText);
 				}
 			}
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), (Texture)this.mainMenuBG);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.mainMenuBG);
 			GUI.DrawTexture(new Rect(this.SW * 0.25f, this.SH * 0.3f, this.SW * 0.5f, this.SH * 0.421f), this.texQuit);
 			// Left button quits; Application.Quit has no effect in the editor. The right button
 			// dismisses the dialog.
@@ -381,7 +381,7 @@ public class MainMenuUI : MonoBehaviour
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 		Handheld.StartActivityIndicator();
 		// A zero wait still suspends until a later frame, so the indicator can appear first.
-		yield return new WaitForSeconds((float)0);
+		yield return new WaitForSeconds(0);
 	}
 
 	public virtual void Main()
