@@ -149,7 +149,7 @@ public class MainMenuUI : MonoBehaviour
 	{
 		// Only sources that exist when Awake runs are collected; any added later keep their own
 		// volume.
-		this.allAudioSources = (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
+		this.allAudioSources = (AudioSource[])FindObjectsOfType(typeof(AudioSource));
 	}
 
 	public virtual void Start()
@@ -176,11 +176,9 @@ public class MainMenuUI : MonoBehaviour
 		{
 			if (this.allAudioSources != null)
 			{
-				AudioSource[] array = this.allAudioSources;
-				for (int i = 0; i < array.Length; i++)
+				foreach (AudioSource audioSource in this.allAudioSources)
 				{
-					AudioSource val = array[i];
-					val.volume = 0.5f;
+					audioSource.volume = 0.5f;
 				}
 			}
 			this.musicOff.SetActive(false);
@@ -189,11 +187,9 @@ public class MainMenuUI : MonoBehaviour
 		{
 			if (this.allAudioSources != null)
 			{
-				AudioSource[] array2 = this.allAudioSources;
-				for (int j = 0; j < array2.Length; j++)
+				foreach (AudioSource audioSource in this.allAudioSources)
 				{
-					AudioSource val2 = array2[j];
-					val2.volume = 0f;
+					audioSource.volume = 0f;
 				}
 			}
 			this.musicOff.SetActive(true);
@@ -228,7 +224,7 @@ public class MainMenuUI : MonoBehaviour
 	public virtual void Update()
 	{
 		// On Android the back key arrives as Escape, so pressing it again closes the quit dialog.
-		if (UnityEngine.Input.GetKeyDown(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			this.isQuit = !this.isQuit;
 		}
@@ -244,10 +240,9 @@ public class MainMenuUI : MonoBehaviour
 		{
 			if (this.isMainMenu)
 			{
-				Rect position = new Rect(this.mainDialogX, this.mainDialogY, this.mainDialogWidth, this.mainDialogheight);
 				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.mainMenuBG);
-				string text = PlayerPrefs.GetString("Music On");
-				if (text == "True")
+				string musicStatus = PlayerPrefs.GetString("Music On");
+				if (musicStatus == "True")
 				{
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.35f, Screen.height * 0.4f, Screen.height * 0.4f, Screen.height * 0.2f), this.musicOffText);
 				}
@@ -259,10 +254,10 @@ public class MainMenuUI : MonoBehaviour
 				// shows the state and the button takes the tap.
 				if (GUI.Button(new Rect(Screen.width - Screen.width * 0.35f, Screen.height * 0.4f, Screen.height * 0.4f, Screen.height * 0.2f), string.Empty, this.mySkin.customStyles[0]))
 				{
-					MonoBehaviour.print("musicStatus" + text);
+					print("musicStatus" + musicStatus);
 					// Only the stored setting changes here; this class applies volumes in Start
 					// alone.
-					if (text == "True")
+					if (musicStatus == "True")
 					{
 						PlayerPrefs.SetString("Music On", "False");
 						this.musicOff.SetActive(true);
@@ -273,8 +268,8 @@ public class MainMenuUI : MonoBehaviour
 						this.musicOff.SetActive(false);
 					}
 				}
-				string text2 = PlayerPrefs.GetString("Sound Status");
-				if (text2 == "True")
+				string soundStatus = PlayerPrefs.GetString("Sound Status");
+				if (soundStatus == "True")
 				{
 					GUI.DrawTexture(new Rect(Screen.width - Screen.width * 0.35f, Screen.height * 0.6f, Screen.height * 0.4f, Screen.height * 0.2f), this.soundFxOffText);
 				}
@@ -284,7 +279,7 @@ public class MainMenuUI : MonoBehaviour
 				}
 				if (GUI.Button(new Rect(Screen.width - Screen.width * 0.35f, Screen.height * 0.6f, Screen.height * 0.4f, Screen.height * 0.2f), string.Empty, this.mySkin.customStyles[0]))
 				{
-					if (text2 == "True")
+					if (soundStatus == "True")
 					{
 						PlayerPrefs.SetString("Sound Status", "False");
 					}
@@ -310,11 +305,11 @@ public class MainMenuUI : MonoBehaviour
 			}
 			if (this.isMainMenuHelp)
 			{
-				MonoBehaviour.print("Help ---");
+				print("Help ---");
 				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), this.mainMenuBG);
 				GUI.DrawTexture(new Rect(0, 0, this.helpImageWidth * 1.3f, this.helpImageHeight * 1.3f), this.helpText);
 				// Any key or touch returns to the main menu.
-				if (UnityEngine.Input.anyKeyDown)
+				if (Input.anyKeyDown)
 				{
 					this.isMainMenuHelp = false;
 					this.isMainMenu = true;
@@ -329,10 +324,10 @@ public class MainMenuUI : MonoBehaviour
 				GUI.DrawTexture(new Rect(this.helpImageX, this.helpImageY, this.helpImageWidth, this.helpImageHeight), this.instructionBG);
 				// i indexes leve1s directly and has no bounds check here.
 				GUI.DrawTexture(new Rect(this.helpImageX, this.helpImageY, this.helpImageWidth, this.helpImageHeight), this.leve1s[this.i]);
-				int @int = PlayerPrefs.GetInt("LevelSel");
+				int levelSel = PlayerPrefs.GetInt("LevelSel");
 				// GetInt gives 0 for an unset key, so the lock shows until LevelSel is stored as
 				// 2.
-				if (this.i == 1 && @int != 2)
+				if (this.i == 1 && levelSel != 2)
 				{
 					GUI.DrawTexture(new Rect(this.startButtonX + this.startButtonHeight / 2, this.arrowButtonY + this.startButtonHeight / 0.7f, this.startButtonWidth / 2, this.startButtonHeight * 1.4f), this.lockText);
 				}
@@ -367,9 +362,8 @@ public class MainMenuUI : MonoBehaviour
 		this.instructionBG = (Texture)Resources.Load("instructionBG", typeof(Texture));
 		this.backBtn = (Texture)Resources.Load("arrowBack", typeof(Texture));
 		this.texQuit = (Texture)Resources.Load("texQuit", typeof(Texture));
-		// The loop count must match the length of MissionsThumbs, which is 5; the names run from
-		// mission1 to mission5.
-		for (int i = 0; i < 5; i++)
+		// One thumbnail for each slot of MissionsThumbs; the names run from mission1 to mission5.
+		for (int i = 0; i < this.MissionsThumbs.Length; i++)
 		{
 			this.MissionsThumbs[i] = (Texture)Resources.Load("mission" + (i + 1), typeof(Texture));
 		}
