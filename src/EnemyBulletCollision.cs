@@ -29,12 +29,12 @@ public class EnemyBulletCollision : MonoBehaviour {
             if (countBulletCollision == 1) {
                 countBulletCollision = 0;
                 GameControllerScript.maxHealth -= 4;
-                var explose = (Transform)Object.Instantiate(smallExplosion, GameObject.Find("Player Tank").transform.position, Quaternion.Euler(0f, 0f, 0f));
-                Object.Destroy(explose.gameObject, 0.9f);
+                var explosion = (Transform)Object.Instantiate(smallExplosion, GameObject.Find("Player Tank").transform.position, Quaternion.Euler(0f, 0f, 0f));
+                Object.Destroy(explosion.gameObject, 0.9f);
                 Object.Destroy(gameObject);
             } else {
-                var explose = (Transform)Object.Instantiate(smallExplosion, GameObject.Find("Player Tank").transform.position, Quaternion.Euler(0f, 0f, 0f));
-                Object.Destroy(explose.gameObject, 0.9f);
+                var explosion = (Transform)Object.Instantiate(smallExplosion, GameObject.Find("Player Tank").transform.position, Quaternion.Euler(0f, 0f, 0f));
+                Object.Destroy(explosion.gameObject, 0.9f);
                 Object.Destroy(gameObject);
             }
             // Destroy is deferred to the end of the frame, so this check still runs after the
@@ -47,10 +47,10 @@ public class EnemyBulletCollision : MonoBehaviour {
                 // A missing "Sound Status" key reads as an empty string, so the sound plays by
                 // default. It plays at the bullet's position, as the bullet is destroyed below.
                 if (soundStatus == "False" || soundStatus == string.Empty) {
-                    AudioSource.PlayClipAtPoint(audio.clip, base.transform.position);
+                    AudioSource.PlayClipAtPoint(audio.clip, transform.position);
                 }
-                var transform = (Transform)Object.Instantiate(dieEffectsPrefab, base.transform.position, base.transform.rotation);
-                Object.Destroy(transform.gameObject, 1f);
+                var dieEffect = (Transform)Object.Instantiate(dieEffectsPrefab, transform.position, transform.rotation);
+                Object.Destroy(dieEffect.gameObject, 1f);
                 Object.Destroy(GameObject.Find("Player Tank"));
                 Object.Destroy(gameObject);
             }
