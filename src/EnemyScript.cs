@@ -46,8 +46,8 @@ public class EnemyScript : MonoBehaviour
                     if (!(isStopTank))
                     {
                         print("before invoke");
-                        InvokeRepeating("FireBullet", 0, 2);
-                        Invoke("FireBullet", 2);
+                        InvokeRepeating("FireBullet", 0, fireRate);
+                        Invoke("FireBullet", fireRate);
                     }
                 }
                 else
@@ -75,8 +75,7 @@ public class EnemyScript : MonoBehaviour
             // Sound plays when the stored setting is "False" or has never been saved.
             if (soundSet == "False" || soundSet == string.Empty)
                 audio.Play();
-            Rigidbody clone;
-            clone = (Rigidbody)Instantiate(bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
+            Rigidbody clone = (Rigidbody)Instantiate(bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
             clone.transform.LookAt(navTarget.transform);
             // The force follows the direction LookAt gave the shell. The shell is removed after
             // half a second.

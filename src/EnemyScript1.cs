@@ -45,8 +45,8 @@ public class EnemyScript1 : MonoBehaviour
                     if (!(isStopTank))
                     {
                         print("before invoke");
-                        InvokeRepeating("FireBullet", 0, 2);
-                        Invoke("FireBullet", 2);
+                        InvokeRepeating("FireBullet", 0, fireRate);
+                        Invoke("FireBullet", fireRate);
                     }
                 }
                 else
@@ -74,8 +74,7 @@ public class EnemyScript1 : MonoBehaviour
             // The shot sound plays when "Sound Status" is "False" or was never stored.
             if (soundSet == "False" || soundSet == string.Empty)
                 audio.Play();
-            Rigidbody clone;
-            clone = (Rigidbody)Instantiate(bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
+            Rigidbody clone = (Rigidbody)Instantiate(bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
             clone.transform.LookAt(navTarget.transform);
            	// The push follows the shell's facing, toward the player.
            	clone.rigidbody.AddForce(clone.transform.forward  * 25000);

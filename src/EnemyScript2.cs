@@ -40,7 +40,7 @@ public class EnemyScript2 : MonoBehaviour
                 {
                     // This runs every frame in range, so several calls may be pending. The
                     // nextFire gate limits real shots to one per fireRate.
-                    Invoke("FireBullet", 2);
+                    Invoke("FireBullet", fireRate);
                     navObj.Stop();
                 }
                 else
@@ -70,8 +70,7 @@ public class EnemyScript2 : MonoBehaviour
                 audio.clip = bulletSound;
                 audio.Play();
             }
-            Rigidbody clone;
-            clone = (Rigidbody)Instantiate(bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
+            Rigidbody clone = (Rigidbody)Instantiate(bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
             clone.transform.LookAt(navTarget.transform);
             // The force uses the shell's LookAt direction.
             clone.rigidbody.AddForce(clone.transform.forward * 25000);
