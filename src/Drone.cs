@@ -27,12 +27,12 @@ public class Drone : MonoBehaviour {
 		if(isHiting)
 		if(GunScript.isDroneView)
 		{
-			Rect MyRect = new Rect(0,0,Screen.width-100,Screen.height);
+			Rect strikeArea = new Rect(0,0,Screen.width-100,Screen.height);
 			if(Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.WindowsEditor)
 			{
 				// Clicks in the rightmost 100 pixels are ignored so on-screen buttons there do not
 				// trigger a strike.
-				if((MyRect.Contains(Input.mousePosition))&&(Input.GetMouseButtonDown(0))){
+				if((strikeArea.Contains(Input.mousePosition))&&(Input.GetMouseButtonDown(0))){
 					isDrop=true;
 					// Sets when the drone view may close, 3 seconds after the tap; the check below
 					// only runs once a target branch sets isTime.
@@ -47,12 +47,12 @@ public class Drone : MonoBehaviour {
 					} 
 				}
 			}
-		else if(Input.touchCount>0 && MyRect.Contains(Input.GetTouch(0).position))
+		else if(Input.touchCount>0 && strikeArea.Contains(Input.GetTouch(0).position))
 				if(Input.GetTouch(0).phase == TouchPhase.Ended) 
 				{
 						isDrop=true;
 						mytime=Time.time+3;
-						ray =SDroneMoving.gamePlayCam.ScreenPointToRay((Vector3)Input.GetTouch(0).position);
+						ray =SDroneMoving.gamePlayCam.ScreenPointToRay(Input.GetTouch(0).position);
 						if (Physics.Raycast(ray, out hit)) {
 							hitPosition = hit.point;
 
@@ -85,7 +85,7 @@ public class Drone : MonoBehaviour {
 			if(hit.collider != null && (hit.collider.gameObject.tag=="MachineGun" || hit.collider.gameObject.tag=="MachineGun2"||hit.collider.gameObject.tag=="MachineGun3" || hit.collider.gameObject.tag=="MachineGun4"||hit.collider.gameObject.tag=="MachineGun5" || hit.collider.gameObject.tag=="MachineGun6"||hit.collider.gameObject.tag=="MachineGun7" || hit.collider.gameObject.tag=="MachineGun8"))
 			{
 				isTime=true;
-				GameObject Obj=(GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);
+				Instantiate(droneExplosion,hitPosition,transform.rotation);
 				hit.transform.gameObject.SetActive(false);
 				// Machine gun tags count toward machineGunDestroyedCount; Enemy tags below count
 				// as tanks.
@@ -94,7 +94,7 @@ public class Drone : MonoBehaviour {
 			else if(hit.collider != null && (hit.collider.gameObject.tag=="Enemy1" || hit.collider.gameObject.tag=="Enemy2"||hit.collider.gameObject.tag=="Enemy3" || hit.collider.gameObject.tag=="Enemy4"||hit.collider.gameObject.tag=="Enemy5" || hit.collider.gameObject.tag=="Enemy6"||hit.collider.gameObject.tag=="Enemy7" || hit.collider.gameObject.tag=="Enemy8"||hit.collider.gameObject.tag=="Enemy9" || hit.collider.gameObject.tag=="Enemy10"||hit.collider.gameObject.tag=="Enemy11" || hit.collider.gameObject.tag=="Enemy12"))
 			{
 				isTime=true;
-				GameObject Obj=(GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);
+				Instantiate(droneExplosion,hitPosition,transform.rotation);
 				hit.transform.gameObject.SetActive(false);
 				GameControllerScript.tankDestroyedCount++;
 			}
@@ -102,16 +102,16 @@ public class Drone : MonoBehaviour {
 			        hit.collider.gameObject.tag=="RocketLancher" || hit.collider.gameObject.tag=="OilTanker1"||hit.collider.gameObject.tag=="OilTanker2" || hit.collider.gameObject.tag=="OilTanker3"||hit.collider.gameObject.tag=="OilTanker4" || hit.collider.gameObject.tag=="OilTanker5"||hit.collider.gameObject.tag=="OilTanker6" || hit.collider.gameObject.tag=="OilTanker7"||hit.collider.gameObject.tag=="OilTanker8" || hit.collider.gameObject.tag=="OilTanker9"||hit.collider.gameObject.tag=="OilTanker10"||hit.collider.gameObject.tag=="OilTanker11" || hit.collider.gameObject.tag=="OilTanker12")){
 				// Cannons, the rocket launcher and oil tankers are hidden but update no counter.
 				isTime=true;
-				GameObject Obj=(GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);
+				Instantiate(droneExplosion,hitPosition,transform.rotation);
 				hit.transform.gameObject.SetActive(false);
 			}
 			else
 			{
-				GameObject Obj=(GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);
+				GameObject explosion=(GameObject)Instantiate(droneExplosion,hitPosition,transform.rotation);
 			
 				// Only the miss explosion is destroyed after 2 seconds; explosions on targets stay
 				// in the scene.
-				Destroy(Obj,2f);
+				Destroy(explosion,2f);
 				isTime=true;
 			}
 		}
