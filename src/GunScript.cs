@@ -76,7 +76,6 @@ public void Update (){
 	
 }
 public void OnGUI (){
-	GUISkin g = guiSkin;
 	if (!GameControllerScript.isPause && !EnemyBulletCollision.isPlayerDestroyed && !GameControllerScript.gameOver){
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer ){
 			GUI.DrawTexture(new Rect(btnpauseX, btnpauseY, btnpauseWidth, btnpauseHeight ), machineBulletBtn) ;
@@ -84,7 +83,7 @@ public void OnGUI (){
 				// RepeatButton reports true on each GUI event while held, so FireBullet may be
 				// called several times a frame; the fireRate check keeps it to one shot per
 				// interval.
-				if (GUI.RepeatButton(new Rect(btnpauseX, btnpauseY, btnpauseWidth, btnpauseHeight ), string.Empty, g.customStyles[0] ))
+				if (GUI.RepeatButton(new Rect(btnpauseX, btnpauseY, btnpauseWidth, btnpauseHeight ), string.Empty, guiSkin.customStyles[0] ))
 				{
 					print("aaaaaa") ;
 					if (!GameControllerScript.isPause){
@@ -126,10 +125,10 @@ public void  FireBullet (){
 		nextFire = Time.time + fireRate;
 	
 		//BULLET PARTICLE
-		Vector3 paticlePos = GameObject.Find("GunPaticlePosition").transform.position;
+		Vector3 particlePos = GameObject.Find("GunPaticlePosition").transform.position;
 		// The particle takes the parent's rotation, so transform.parent must exist.
-		Transform Obj = Instantiate(machineGunParticle, paticlePos, transform.parent.rotation)  as Transform;
-		Destroy(Obj.gameObject, 0.2f);
+		Transform particle = Instantiate(machineGunParticle, particlePos, transform.parent.rotation)  as Transform;
+		Destroy(particle.gameObject, 0.2f);
 		
 	}
 }

@@ -57,8 +57,7 @@ public class TurretPosition : MonoBehaviour {
 			}
 			
 			public void  OnGUI (){
-				GUISkin g = guiSkin;
-				g.customStyles[1].fontSize=Screen.height/45;
+				guiSkin.customStyles[1].fontSize=Screen.height/45;
 				
 				if (!GameControllerScript.isPause && !EnemyBulletCollision.isPlayerDestroyed && !GameControllerScript.gameOver){
 				
@@ -130,7 +129,7 @@ public class TurretPosition : MonoBehaviour {
 					}
 					// Rocket count drawn beside the fire button, font sized to a forty-fifth of
 					// screen height.
-					GUI.Label(new Rect(SW-SH*0.1f, SH*0.85f, SH*0.1f, SH*0.1f), ""+GameControllerScript.cannonRocket,g.customStyles[1]);
+					GUI.Label(new Rect(SW-SH*0.1f, SH*0.85f, SH*0.1f, SH*0.1f), ""+GameControllerScript.cannonRocket,guiSkin.customStyles[1]);
 				}
 			}
 			
@@ -171,22 +170,20 @@ public class TurretPosition : MonoBehaviour {
 						GameControllerScript.cannonRocket--;
 				
 				
-							Transform b = null;
-							
 							// The shell takes the turret's rotation so CannonBullet pushes it
 							// along the turret's forward axis.
-							b = Instantiate(bullet, transform.position, transform.rotation) as Transform;
+							Instantiate(bullet, transform.position, transform.rotation);
 						 // Requires an object named "TurretParticlePos" in the scene, otherwise
 						 // this throws.
-						 Vector3 paticlePos = GameObject.Find("TurretParticlePos").transform.position;
+						 Vector3 particlePos = GameObject.Find("TurretParticlePos").transform.position;
 			        Quaternion particleRot =GameObject.Find("TurretParticlePos").transform.rotation;
 			         
 
 
 			         
 					
-						Transform Obj = Instantiate(tankCannonParticle, paticlePos, particleRot) as Transform;
-						Destroy(Obj.gameObject, 0.2f);
+						Transform particle = Instantiate(tankCannonParticle, particlePos, particleRot) as Transform;
+						Destroy(particle.gameObject, 0.2f);
 					}
 			}
 			public void LoadMyResources(){

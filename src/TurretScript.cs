@@ -51,13 +51,13 @@ public class TurretScript : MonoBehaviour {
             // second.
             b.AddForce(transform.right * -15000);
             Destroy (b.gameObject, 0.5f);
-            Vector3 paticlePos = GameObject.Find("TurretParticlePos").transform.position;
+            Vector3 particlePos = GameObject.Find("TurretParticlePos").transform.position;
        		 Quaternion particleRot =GameObject.Find("TurretParticlePos").transform.rotation;
          
 
 				
-			Transform Obj = Instantiate(tankCannonParticle, paticlePos, particleRot) as Transform;
-			Destroy(Obj.gameObject, 0.2f);
+			Transform particle = Instantiate(tankCannonParticle, particlePos, particleRot) as Transform;
+			Destroy(particle.gameObject, 0.2f);
         }
     }
 }
