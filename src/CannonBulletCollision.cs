@@ -42,7 +42,8 @@ public class CannonBulletCollision : MonoBehaviour {
 	public GameObject rocketLanucherDestroy;
 
 	/// <summary>
-	/// Shared by all shells and never reset here. The launcher breaks on the third hit.
+	/// Shared by all shells and kept across scene loads. The launcher breaks on the third hit, and
+	/// the count starts again.
 	/// </summary>
 	static int rocketLanucherCollisionCount;
 
@@ -152,12 +153,12 @@ public class CannonBulletCollision : MonoBehaviour {
 			PlayExplosionSound();
 
 			// The effect goes where the Camp that was hit stands.
-			Vector3 oilTankerPosition = other.gameObject.transform.position;
+			Vector3 campPosition = other.gameObject.transform.position;
 			
 			//Destroys Camp
 			Destroy(other.gameObject);
 			
-			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform instance = (Transform)Instantiate(dieEffectsPrefab, campPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
 			Instantiate(oilTankerDestroyed, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(-90,90,0));
 			Transform largeExpInstance = (Transform)Instantiate(fireEffect, new Vector3(94.26973f, 0.9029191f, 62.94265f), Quaternion.Euler(0,0,0));
@@ -241,19 +242,19 @@ public class CannonBulletCollision : MonoBehaviour {
 			// FindGameObjectWithTag returns one object with this tag. If several objects share the
 			// tag, it may not be the one the shell hit. The position is read before the Destroy
 			// call below.
-			Vector3 oilTankerPosition = GameObject.FindGameObjectWithTag("CannonNormal1").transform.position;
+			Vector3 cannonPosition = GameObject.FindGameObjectWithTag("CannonNormal1").transform.position;
 			
 			//Destroys Cannon
 			
 			Destroy(other.gameObject);
 			
-			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform instance = (Transform)Instantiate(dieEffectsPrefab, cannonPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
 
 			// The cannon wreck and its fire take the cannon's place.
-			Instantiate(cannonlDestroy, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Instantiate(cannonlDestroy, cannonPosition, Quaternion.Euler(0,0,0));
 
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, cannonPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 
 			Destroy(gameObject);
@@ -280,8 +281,8 @@ public class CannonBulletCollision : MonoBehaviour {
 				// The wreck is placed at an offset from the intact launcher, not at its exact
 				// position. For example, a launcher at (10, 2, 5) gives (1, 2.5, -2). The position
 				// and rotation are read before the intact launcher is destroyed.
-				Vector3 normanlCannonPos = new Vector3(rocketLanucherNormal.transform.position.x - 9, rocketLanucherNormal.transform.position.y + 0.5f,rocketLanucherNormal.transform.position.z - 7);
-				Quaternion normanlCannonRot = rocketLanucherNormal.transform.rotation;
+				Vector3 wreckPosition = new Vector3(rocketLanucherNormal.transform.position.x - 9, rocketLanucherNormal.transform.position.y + 0.5f,rocketLanucherNormal.transform.position.z - 7);
+				Quaternion wreckRotation = rocketLanucherNormal.transform.rotation;
 				// These scene objects are looked up by name. If any of them is already gone, Find
 				// returns null and Destroy is called with nothing to remove.
 				Destroy(GameObject.Find("pac_3_lau0"));
@@ -290,9 +291,9 @@ public class CannonBulletCollision : MonoBehaviour {
 
 				Destroy(other.gameObject); // Destroys the RocketLanucher Normal
 
-				Instantiate(rocketLanucherDestroy,normanlCannonPos,normanlCannonRot); // Instantiate the Rocketlanucher Destroyed version
+				Instantiate(rocketLanucherDestroy,wreckPosition,wreckRotation); // Instantiate the Rocketlanucher Destroyed version
 				
-				Transform instance = (Transform)Instantiate(dieEffectsPrefab, normanlCannonPos, normanlCannonRot);
+				Transform instance = (Transform)Instantiate(dieEffectsPrefab, wreckPosition, wreckRotation);
 				Destroy(instance.gameObject, timeOut);
 
 				// This fire instance has no removal timer, so it stays in the scene.
@@ -323,16 +324,16 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			// The position is taken before the target is destroyed, so it always refers to a live
 			// object.
-			Vector3 oilTankerPosition = GameObject.FindGameObjectWithTag("MachineGun").transform.position;
+			Vector3 machineGunPosition = GameObject.FindGameObjectWithTag("MachineGun").transform.position;
 			
 			//Destroys MachineGun
 			
 			Destroy(other.gameObject);
 			
-			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform instance = (Transform)Instantiate(dieEffectsPrefab, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, machineGunPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, machineGunPosition, Quaternion.Euler(0,0,0));
 
 			// The shell stays alive for 60 seconds here before it is removed. The fire effect is
 			// removed largeExpTimeOut seconds after that wait; it is scheduled now, as another hit
@@ -354,16 +355,16 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			PlayExplosionSound();
 			
-			Vector3 oilTankerPosition = GameObject.FindGameObjectWithTag("MachineGun2").transform.position;
+			Vector3 machineGunPosition = GameObject.FindGameObjectWithTag("MachineGun2").transform.position;
 			
 			//Destroys MachineGun2
 			
 			Destroy(other.gameObject);
 			
-			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform instance = (Transform)Instantiate(dieEffectsPrefab, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, machineGunPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
@@ -379,16 +380,16 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			PlayExplosionSound();
 			
-			Vector3 oilTankerPosition = GameObject.FindGameObjectWithTag("MachineGun3").transform.position;
+			Vector3 machineGunPosition = GameObject.FindGameObjectWithTag("MachineGun3").transform.position;
 			
 			//Destroys MachineGun3
 			
 			Destroy(other.gameObject);
 			
-			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform instance = (Transform)Instantiate(dieEffectsPrefab, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, machineGunPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
@@ -404,16 +405,16 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			PlayExplosionSound();
 			
-			Vector3 oilTankerPosition = GameObject.FindGameObjectWithTag("MachineGun4").transform.position;
+			Vector3 machineGunPosition = GameObject.FindGameObjectWithTag("MachineGun4").transform.position;
 			
 			//Destroys MachineGun4
 			
 			Destroy(other.gameObject);
 			
-			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform instance = (Transform)Instantiate(dieEffectsPrefab, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, machineGunPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
@@ -429,16 +430,16 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			PlayExplosionSound();
 			
-			Vector3 oilTankerPosition = GameObject.FindGameObjectWithTag("MachineGun5").transform.position;
+			Vector3 machineGunPosition = GameObject.FindGameObjectWithTag("MachineGun5").transform.position;
 			
 			//Destroys MachineGun5
 			
 			Destroy(other.gameObject);
 			
-			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform instance = (Transform)Instantiate(dieEffectsPrefab, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, machineGunPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
@@ -454,16 +455,16 @@ public class CannonBulletCollision : MonoBehaviour {
 			
 			PlayExplosionSound();
 			
-			Vector3 oilTankerPosition = GameObject.FindGameObjectWithTag("MachineGun6").transform.position;
+			Vector3 machineGunPosition = GameObject.FindGameObjectWithTag("MachineGun6").transform.position;
 			
 			//Destroys MachineGun6
 			
 			Destroy(other.gameObject);
 			
-			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform instance = (Transform)Instantiate(dieEffectsPrefab, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, machineGunPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 			
 			Destroy(gameObject);
@@ -504,16 +505,16 @@ public class CannonBulletCollision : MonoBehaviour {
 
 			PlayExplosionSound();
 			
-			Vector3 oilTankerPosition = GameObject.FindGameObjectWithTag("MachineGun8").transform.position;
+			Vector3 machineGunPosition = GameObject.FindGameObjectWithTag("MachineGun8").transform.position;
 			
 			//Destroys MachineGun8
 			
 			Destroy(other.gameObject);
 			
-			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform instance = (Transform)Instantiate(dieEffectsPrefab, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
-			Instantiate(destroyMachine, oilTankerPosition, Quaternion.Euler(0,0,0));
-			Transform largeExpInstance = (Transform)Instantiate(fireEffect, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Instantiate(destroyMachine, machineGunPosition, Quaternion.Euler(0,0,0));
+			Transform largeExpInstance = (Transform)Instantiate(fireEffect, machineGunPosition, Quaternion.Euler(0,0,0));
 			Destroy(largeExpInstance.gameObject, largeExpTimeOut);
 
 			Destroy(gameObject);
@@ -538,7 +539,6 @@ public class CannonBulletCollision : MonoBehaviour {
 			PlayExplosionSound();
 			Transform instance = (Transform)Instantiate(smallExplosion, transform.position, transform.rotation);
 			Destroy(instance.gameObject, timeOut);
-			Destroy(gameObject);
 			Destroy(gameObject);
 		}
 
@@ -815,13 +815,13 @@ public class CannonBulletCollision : MonoBehaviour {
 		//Head Office Destroy
 		if(other.gameObject.tag == "HeadOffice")
 		{
-			Vector3 oilTankerPosition = GameObject.FindGameObjectWithTag("HeadOffice").transform.position;
+			Vector3 headOfficePosition = GameObject.FindGameObjectWithTag("HeadOffice").transform.position;
 			Destroy(other.gameObject);
 			// This branch also checks the MainMenuUI flag, so the sound plays only if both that
 			// flag and the stored status allow it.
 			if(!MainMenuUI.isSoundOff)
 				PlayExplosionSound();
-			Transform instance = (Transform)Instantiate(dieEffectsPrefab, oilTankerPosition, Quaternion.Euler(0,0,0));
+			Transform instance = (Transform)Instantiate(dieEffectsPrefab, headOfficePosition, Quaternion.Euler(0,0,0));
 			Destroy(instance.gameObject, timeOut);
 			// The head-office wreck and fire use fixed world positions and a fixed yaw. They do
 			// not follow the object that was hit. The fire instance has no removal timer.
@@ -838,7 +838,6 @@ public class CannonBulletCollision : MonoBehaviour {
 			// sound and award no XP.
 			Transform instance = (Transform)Instantiate(smallExplosion, transform.position, transform.rotation);
 			Destroy(instance.gameObject, timeOut);
-			Destroy(gameObject);
 			Destroy(gameObject);
 		}
 
