@@ -28,7 +28,7 @@ int droneCount ;
 public static bool  isDroneButtonActive ;
 
 #region Resolution
-int btnpauseX , btnpauseY , btnpauseWidth , btnpauseHeight ;
+int btnMachineGunX , btnMachineGunY , btnMachineGunWidth , btnMachineGunHeight ;
 
 #endregion
 public void  Start (){
@@ -37,10 +37,10 @@ public void  Start (){
 	isMachineFire = false ;
 	isDroneActive = false ;
 
-		btnpauseWidth = Screen.width / 12;
-		btnpauseHeight = btnpauseWidth ;
-		btnpauseX = Screen.width - btnpauseWidth - (btnpauseWidth / 4);
-		btnpauseY = Screen.height / 2 - (btnpauseHeight / 18);
+		btnMachineGunWidth = Screen.width / 12;
+		btnMachineGunHeight = btnMachineGunWidth ;
+		btnMachineGunX = Screen.width - btnMachineGunWidth - (btnMachineGunWidth / 4);
+		btnMachineGunY = Screen.height / 2 - (btnMachineGunHeight / 18);
 }
 /// <summary>
 /// The fire flag is cleared whenever the clip is already playing, so with the button held the sound
@@ -78,12 +78,12 @@ public void Update (){
 public void OnGUI (){
 	if (!GameControllerScript.isPause && !EnemyBulletCollision.isPlayerDestroyed && !GameControllerScript.gameOver){
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer ){
-			GUI.DrawTexture(new Rect(btnpauseX, btnpauseY, btnpauseWidth, btnpauseHeight ), machineBulletBtn) ;
+			GUI.DrawTexture(new Rect(btnMachineGunX, btnMachineGunY, btnMachineGunWidth, btnMachineGunHeight ), machineBulletBtn) ;
 		
 				// RepeatButton reports true on each GUI event while held, so FireBullet may be
 				// called several times a frame; the fireRate check keeps it to one shot per
 				// interval.
-				if (GUI.RepeatButton(new Rect(btnpauseX, btnpauseY, btnpauseWidth, btnpauseHeight ), string.Empty, guiSkin.customStyles[0] ))
+				if (GUI.RepeatButton(new Rect(btnMachineGunX, btnMachineGunY, btnMachineGunWidth, btnMachineGunHeight ), string.Empty, guiSkin.customStyles[0] ))
 				{
 					print("aaaaaa") ;
 					if (!GameControllerScript.isPause){
