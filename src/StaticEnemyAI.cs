@@ -136,7 +136,7 @@ public class StaticEnemyAI : MonoBehaviour {
 		model.eulerAngles = new Vector3(0,model.eulerAngles.y,0);
         Vector3 forwardAttack = model.TransformDirection(0, 0, localSpeed);
 
-         rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + forwardAttack * Time.deltaTime);
+         rigidbody.MovePosition(rigidbody.position + forwardAttack * Time.deltaTime);
 
         model.animation.Play(runAnim.name);
       
@@ -144,10 +144,10 @@ public class StaticEnemyAI : MonoBehaviour {
 
         if (model.animation.IsPlaying(attackAnim.name))
         {
-            Vector3 vectorA =  player.position - transform.position;
-            RaycastHit hitPointForEnemy = new RaycastHit();
+            Vector3 toPlayer = player.position - transform.position;
+            RaycastHit hitPointForEnemy;
             // The ray starts 0.5 units above the pivot so it does not begin at ground level.
-            if (Physics.Raycast(transform.position + new Vector3(0, 0.5f, 0), vectorA, out hitPointForEnemy))
+            if (Physics.Raycast(transform.position + new Vector3(0, 0.5f, 0), toPlayer, out hitPointForEnemy))
             {
                 print(hitPointForEnemy.collider.tag);
                 // The blood and hit-player flags are set only when the ray hits the player.
@@ -156,8 +156,8 @@ public class StaticEnemyAI : MonoBehaviour {
                     isDrawBloodTexture = true;
                     isZombieHitPlayer = true;
                 }
-                Vector3 a = hitPointForEnemy.point - transform.position;
-                Vector3 reflectVector = Vector3.Reflect(a, hitPointForEnemy.normal);
+                Vector3 toHitPoint = hitPointForEnemy.point - transform.position;
+                Vector3 reflectVector = Vector3.Reflect(toHitPoint, hitPointForEnemy.normal);
                 Debug.DrawLine(transform.position, hitPointForEnemy.point, Color.red);
                 Debug.DrawRay(hitPointForEnemy.point, reflectVector, Color.green);
                 // This gate allows one pending ZombieHitPlayer at a time. It reopens after 1.2
