@@ -207,8 +207,7 @@ public class GameControllerScript : MonoBehaviour
 }
 
 	public void OnGUI () {
-		GUISkin skin1;
-		skin1 = guiSkin;
+		GUISkin skin1 = guiSkin;
 		
 		// GUISkin is a reference type, so these sizes change the assigned skin itself. They are
 		// recomputed each frame from the screen height, for example 720 / 20 = 36 for style 2. The

@@ -8,7 +8,7 @@ public class HealthBarScript : MonoBehaviour
 
 	public float clockFGMaxWidth;
 	public float currentHealth;
-	private object startTime;
+	private float startTime;
 	private int btnHealthX;
 	private int btnHealthY;
 	private int btnHealthWidth;

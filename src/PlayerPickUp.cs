@@ -13,8 +13,8 @@ public class PlayerPickUp : MonoBehaviour {
 		{
 			// Adding 100 minus the current value always leaves maxFuel at exactly 100, e.g. 35 +
 			// 65.
-			float maxFulExtra=100-(FirstPersonControl.maxFuel);
-			FirstPersonControl.maxFuel += maxFulExtra;
+			float maxFuelExtra=100-(FirstPersonControl.maxFuel);
+			FirstPersonControl.maxFuel += maxFuelExtra;
 			Destroy(other.gameObject);
 		
 		}
