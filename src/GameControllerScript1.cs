@@ -202,7 +202,7 @@ public class GameControllerScript1 : MonoBehaviour
 		// The pause button is hidden once the player dies or the mission ends, so pausing cannot
 		// stack on a result panel.
 		if(!isPause && !EnemyBulletCollision.isPlayerDestroyed && !gameOver)
-			if(GUI.Button(new Rect(Screen.width*0.89f,Screen.height*0.05f,Screen.height*0.1f,Screen.height*0.1f),"",skinguiSkin.customStyles[11])) // Pouse button
+			if(GUI.Button(new Rect(Screen.width*0.89f,Screen.height*0.05f,Screen.height*0.1f,Screen.height*0.1f),"",skinguiSkin.customStyles[11])) // Pause button
 		{
 			// Time.timeScale is global and survives scene loads, so every path out of the pause
 			// menu sets it back to 1 before loading. Otherwise the next scene would start frozen.
@@ -282,11 +282,11 @@ public class GameControllerScript1 : MonoBehaviour
 
 
 			// These buttons load scene 0, scene 2 and scene 3 in order, left to right.
-			if(GUI.Button(new Rect(Screen.width*0.28f,Screen.height*0.66f,Screen.width*0.14f,Screen.height*0.14f),"",skinguiSkin.customStyles[17]))							// close button
+			if(GUI.Button(new Rect(Screen.width*0.28f,Screen.height*0.66f,Screen.width*0.14f,Screen.height*0.14f),"",skinguiSkin.customStyles[17]))							// Main menu button
 				Application.LoadLevel(0);
-			if(GUI.Button(new Rect(Screen.width*0.48f,Screen.height*0.66f,Screen.width*0.14f,Screen.height*0.14f),"",skinguiSkin.customStyles[16]))							// close button
+			if(GUI.Button(new Rect(Screen.width*0.48f,Screen.height*0.66f,Screen.width*0.14f,Screen.height*0.14f),"",skinguiSkin.customStyles[16]))							// Mission two button
 				Application.LoadLevel(2);
-			if(GUI.Button(new Rect(Screen.width*0.66f,Screen.height*0.66f,Screen.width*0.14f,Screen.height*0.14f),"",skinguiSkin.customStyles[23]))							// close button
+			if(GUI.Button(new Rect(Screen.width*0.66f,Screen.height*0.66f,Screen.width*0.14f,Screen.height*0.14f),"",skinguiSkin.customStyles[23]))							// Mission three button
 				Application.LoadLevel(3);
 
 
@@ -318,11 +318,11 @@ public class GameControllerScript1 : MonoBehaviour
 			
 			GUI.Label(new Rect(Screen.width*0.43f,Screen.height*0.45f,Screen.width*0.2f,Screen.height*0.3f),xpEarn.ToString(),skinguiSkin.customStyles[6]);
 
-			if(GUI.Button(new Rect(Screen.width*0.28f,Screen.height*0.66f,Screen.width*0.14f,Screen.height*0.14f),"",skinguiSkin.customStyles[17]))							// close button
+			if(GUI.Button(new Rect(Screen.width*0.28f,Screen.height*0.66f,Screen.width*0.14f,Screen.height*0.14f),"",skinguiSkin.customStyles[17]))							// Main menu button
 				Application.LoadLevel(0);
 
 			// The failed panel offers only scenes 0 and 2.
-			if(GUI.Button(new Rect(Screen.width*0.51f,Screen.height*0.66f,Screen.width*0.14f,Screen.height*0.14f),"",skinguiSkin.customStyles[16]))							// close button
+			if(GUI.Button(new Rect(Screen.width*0.51f,Screen.height*0.66f,Screen.width*0.14f,Screen.height*0.14f),"",skinguiSkin.customStyles[16]))							// Mission two button
 				Application.LoadLevel(2);
 		
 		}
